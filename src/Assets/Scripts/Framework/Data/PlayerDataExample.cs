@@ -1,0 +1,4 @@
+public class PlayerDataExample : PlayerDataBase
+{
+    public int coin;
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Effect : MonoBehaviour
+{
+    private void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "QualityData", menuName = "Data/QualityData")]
+public class QualityData : QualityDataBase {
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum GameQuality
+{
+    Lowest,
+    Low,
+    Medium,
+    Best
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public enum GameState
+{
+    Home,
+    Ready,
+    Playing,
+    Died,
+    Continue,
+    Result,
+    Pause
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum SkinPurchaseType
+{
+    Coin,
+    SnakePack1,
+    SnakePack2,
+    SnakePack3
+}

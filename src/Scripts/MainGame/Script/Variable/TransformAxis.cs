@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum TransformAxis {X,Y,Z}

@@ -1,0 +1,10 @@
+namespace TypeReferences
+{
+	public enum ClassGrouping
+	{
+		None,
+		ByNamespace,
+		ByNamespaceFlat,
+		ByAddComponentMenu
+	}
+}
