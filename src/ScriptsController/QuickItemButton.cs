@@ -54,7 +54,7 @@ public class QuickItemButton : MonoBehaviour
         {
             quickItemType = QuickItemType.Coin;
         }
-        if (quickItemType == QuickItemType.None)
+        if (quickItemType == QuickItemType.Coin)
         {
             free.gameObject.SetActive(false);
             free.Enabled = false;

@@ -53,6 +53,9 @@ public class ButtonHolder : MonoBehaviour
         };
 
         Reset();
+        UnityHelper.OnloginSucceed += SucceedLogin;
+        UnityHelper.OnloginFailed += FailedLogin;
+        UnityHelper.OnlogoutSucceed += LoginOut;
 
     }
 

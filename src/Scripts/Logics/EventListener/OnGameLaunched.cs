@@ -62,6 +62,7 @@ public class OnGameLaunched : MonoBehaviour {
         if (data.dailyRewarded[4] == "" && data.dailyRewarded[3] != "" && (UnbiasedTime.Instance.Now() - Utilities.ToDateTime(data.dailyRewarded[3])).TotalHours > 24) {
             ShowReward(4);
         }
+        ShowNewPackage();
     }
 
     void ShowReward(int num) {

@@ -94,7 +94,7 @@ public class ResultUI : UIComponent
             DelayedCaller.DelayedCall(0.2f, () =>
             {
                 Messenger.Broadcast("DoReset");
-                if (GameController.Instance.currentMode == GameMode.NormalMode)
+                if (GameController.Instance.currentMode == GameMode.Normal)
                 {
                     Messenger.Broadcast("DoStartNormalMode");
                 }

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class BarSelector : MonoBehaviour
+{
+    public BarItem[] barItems;
+
+    void Awake()
+    {
+        for (int i = 0; i < barItems.Length; i++)
+            barItems[i].index = i;
+    }
+
+    public void Refresh()
+    {
+        foreach (BarItem barItem in barItems)
+            barItem.Refresh();
+    }
+}

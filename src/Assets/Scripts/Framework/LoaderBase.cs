@@ -1,0 +1,7 @@
+using System;
+using UnityEngine;
+
+public abstract class LoaderBase : MonoBehaviour
+{
+    public Action OnLoaderComplete;
+}

@@ -1,0 +1,6 @@
+using TMPro;
+
+public class UITextButton : UIButton
+{
+    public TextMeshProUGUI text;
+}

@@ -1,0 +1,7 @@
+public static class MathUtils
+{
+    public static int ToInt(float value)
+    {
+        return (int)value;
+    }
+}

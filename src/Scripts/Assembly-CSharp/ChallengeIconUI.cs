@@ -1,0 +1,6 @@
+public class ChallengeIconUI : UIComponent
+{
+    public override void Reset()
+    {
+    }
+}

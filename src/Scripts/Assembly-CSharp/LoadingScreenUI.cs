@@ -1,0 +1,6 @@
+public class LoadingScreenUI : UIComponent
+{
+    public override void Reset()
+    {
+    }
+}

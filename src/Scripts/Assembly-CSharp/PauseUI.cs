@@ -1,0 +1,6 @@
+public class PauseUI : UIComponent
+{
+    public override void Reset()
+    {
+    }
+}

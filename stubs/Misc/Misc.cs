@@ -1,0 +1,24 @@
+// Stand-in for EZObjectPools, BetterStreamingAssets and UnbiasedTime (small Unity plugins): the pool namespace, Initialize, the device clock.
+using System;
+using System.IO;
+namespace EZObjectPools
+{
+    // An object that belongs to a pool (the game names the namespace only).
+    public class PooledObject : UnityEngine.MonoBehaviour { }
+}
+
+public static class BetterStreamingAssets
+{
+    public static string Root { get; private set; }
+    public static void Initialize() => Root = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+}
+
+// The device clock; the host moves it forward (Advance) to test days passing. The offset lives in memory only.
+public class UnbiasedTime
+{
+    static double offsetHours;
+    public static UnbiasedTime Instance { get; } = new UnbiasedTime();
+    public DateTime Now() => DateTime.Now.AddHours(offsetHours);
+    public static void Advance(double hours) => offsetHours += hours;
+    public static void ResetOffset() => offsetHours = 0;
+}

@@ -1,0 +1,133 @@
+// Stand-in for UnityEngine (Unity engine): plain 2D physics (Rigidbody2D, BoxCollider2D, trigger/collision messages, bounce).
+using System;
+using System.Collections.Generic;
+namespace UnityEngine
+{
+    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
+
+    [Flags]
+    public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2, FreezeRotation = 4, FreezePosition = 3, FreezeAll = 7 }
+
+    public class Rigidbody2D : Component
+    {
+        public Vector2 velocity { get; set; }
+        public float gravityScale { get; set; } = 1f;
+        public RigidbodyType2D bodyType { get; set; }
+        public bool isKinematic { get => bodyType == RigidbodyType2D.Kinematic; set => bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
+        public bool simulated { get; set; } = true;
+        public RigidbodyConstraints2D constraints { get; set; }
+        internal bool Frozen(int axis) => ((int)constraints & (axis == 0 ? 1 : 2)) != 0;
+    }
+
+    public class Collider2D : Behaviour
+    {
+        public bool isTrigger { get; set; }
+        public Vector2 offset { get; set; }
+        public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
+        internal virtual Vector2 Size => Vector2.zero;
+        internal Vector2 Center => (Vector2)transform.position + (Vector2)Vector3.Scale(transform.lossyScale, offset);
+        internal Vector2 Half { get { var s = transform.lossyScale; return new Vector2(Mathf.Abs(Size.x * s.x), Mathf.Abs(Size.y * s.y)) / 2f; } }
+    }
+
+    public class BoxCollider2D : Collider2D
+    {
+        public Vector2 size { get; set; } = Vector2.one;
+        internal override Vector2 Size => size;
+    }
+
+    public struct ContactPoint2D
+    {
+        public Vector2 point { get; internal set; }
+        public Vector2 normal { get; internal set; }
+    }
+
+    public class Collision2D
+    {
+        public Collider2D collider { get; internal set; }
+        public Rigidbody2D rigidbody { get; internal set; }
+        public GameObject gameObject => collider.gameObject;
+        public Vector2 relativeVelocity { get; internal set; }
+        public ContactPoint2D[] contacts { get; internal set; }
+    }
+
+    public static class Physics2D
+    {
+        public static Vector2 gravity { get; set; } = new Vector2(0, -9.81f);
+        internal static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+
+        internal static void Simulate(float dt)
+        {
+            foreach (var go in Engine.objects.ToArray())
+            {
+                var rb = go.GetComponent<Rigidbody2D>();
+                if (rb == null || !go.activeInHierarchy || !rb.simulated || rb.bodyType == RigidbodyType2D.Static) continue;
+                var v = rb.velocity;
+                if (rb.bodyType == RigidbodyType2D.Dynamic) v += gravity * rb.gravityScale * dt;
+                if (rb.Frozen(0)) v.x = 0;
+                if (rb.Frozen(1)) v.y = 0;
+                rb.velocity = v;
+                rb.transform.position += (Vector3)(v * dt);
+            }
+
+            var cols = new List<Collider2D>();
+            foreach (var go in Engine.objects)
+                if (go.activeInHierarchy) foreach (var c in go.components) if (c is Collider2D col && col.enabled && !c.destroyed) cols.Add(col);
+            var now = new HashSet<(Collider2D, Collider2D)>();
+            var enters = new List<(Collider2D, Collider2D)>();
+            for (int i = 0; i < cols.Count; i++)
+                for (int j = i + 1; j < cols.Count; j++)
+                {
+                    Collider2D a = cols[i], b = cols[j];
+                    Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+                    if ((ra == null && rb == null) || (ra != null && ra == rb)) continue;
+                    Vector2 d = b.Center - a.Center, h = a.Half + b.Half;
+                    if (Mathf.Abs(d.x) >= h.x || Mathf.Abs(d.y) >= h.y) continue;
+                    now.Add((a, b));
+                    if (!touching.Contains((a, b))) enters.Add((a, b));
+                }
+            touching = now;
+            foreach (var (a, b) in enters)
+            {
+                if (!a || !b || !a.gameObject.activeInHierarchy || !b.gameObject.activeInHierarchy) continue;
+                if (a.isTrigger || b.isTrigger)
+                {
+                    Tell(a, "OnTriggerEnter2D", b);
+                    Tell(b, "OnTriggerEnter2D", a);
+                    continue;
+                }
+                Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+                Vector2 rel = (ra != null ? ra.velocity : Vector2.zero) - (rb != null ? rb.velocity : Vector2.zero);
+                Vector2 d = b.Center - a.Center, h = a.Half + b.Half;
+                Vector2 pen = new Vector2(h.x - Mathf.Abs(d.x), h.y - Mathf.Abs(d.y));
+                bool xAxis = pen.x < pen.y;
+                Vector2 n = xAxis ? new Vector2(Mathf.Sign(d.x), 0) : new Vector2(0, Mathf.Sign(d.y)); // from a towards b
+                Vector2 point = new Vector2(
+                    (Mathf.Max(a.Center.x - a.Half.x, b.Center.x - b.Half.x) + Mathf.Min(a.Center.x + a.Half.x, b.Center.x + b.Half.x)) / 2,
+                    (Mathf.Max(a.Center.y - a.Half.y, b.Center.y - b.Half.y) + Mathf.Min(a.Center.y + a.Half.y, b.Center.y + b.Half.y)) / 2);
+                bool ma = Moves(ra, xAxis), mb = Moves(rb, xAxis);
+                float share = ma && mb ? 0.5f : 1f, depth = xAxis ? pen.x : pen.y;
+                if (ma) Bounce(ra, -n, depth * share, xAxis);
+                if (mb) Bounce(rb, n, depth * share, xAxis);
+                Tell(a, "OnCollisionEnter2D", new Collision2D { collider = b, rigidbody = rb, relativeVelocity = -rel, contacts = new[] { new ContactPoint2D { point = point, normal = -n } } });
+                Tell(b, "OnCollisionEnter2D", new Collision2D { collider = a, rigidbody = ra, relativeVelocity = rel, contacts = new[] { new ContactPoint2D { point = point, normal = n } } });
+            }
+        }
+
+        static bool Moves(Rigidbody2D rb, bool xAxis) => rb != null && rb.bodyType == RigidbodyType2D.Dynamic && !rb.Frozen(xAxis ? 0 : 1);
+
+        // Pushed out along the axis of least penetration; the velocity along it turns back.
+        static void Bounce(Rigidbody2D rb, Vector2 outward, float depth, bool xAxis)
+        {
+            rb.transform.position += (Vector3)(outward * depth);
+            var v = rb.velocity;
+            if (xAxis && v.x * outward.x < 0) v.x = -v.x;
+            if (!xAxis && v.y * outward.y < 0) v.y = -v.y;
+            rb.velocity = v;
+        }
+
+        static void Tell(Collider2D c, string message, object arg)
+        {
+            foreach (var m in c.gameObject.GetComponents<MonoBehaviour>()) Engine.Send(m, message, arg);
+        }
+    }
+}

@@ -1,0 +1,155 @@
+// Stand-in for UnityEngine (Unity engine): UnityEngine.UI (Graphic, Image, Text, Button, InputField, mesh effects), CanvasGroup, UnityEngine.Events, UnityEngine.EventSystems.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine
+{
+    public sealed class CanvasGroup : Behaviour
+    {
+        public float alpha { get; set; } = 1f;
+        public bool interactable { get; set; } = true;
+        public bool blocksRaycasts { get; set; } = true;
+        public bool ignoreParentGroups { get; set; }
+        // The groups that rule a transform: up the parents, stopping after one that ignores its parents.
+        internal static IEnumerable<CanvasGroup> Above(Transform t)
+        {
+            for (; t != null; t = t.parent)
+                foreach (var g in t.GetComponents<CanvasGroup>())
+                {
+                    if (!g.enabled) continue;
+                    yield return g;
+                    if (g.ignoreParentGroups) yield break;
+                }
+        }
+    }
+}
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    [Serializable]
+    public class UnityEvent
+    {
+        [NonSerialized] List<UnityAction> calls = new List<UnityAction>();
+        public void AddListener(UnityAction call) => calls.Add(call);
+        public void RemoveListener(UnityAction call) => calls.Remove(call);
+        public void RemoveAllListeners() => calls.Clear();
+        public void Invoke() { foreach (var c in calls.ToArray()) c(); }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0>
+    {
+        [NonSerialized] List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) => calls.Add(call);
+        public void RemoveListener(UnityAction<T0> call) => calls.Remove(call);
+        public void RemoveAllListeners() => calls.Clear();
+        public void Invoke(T0 arg) { foreach (var c in calls.ToArray()) c(arg); }
+    }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public interface IEventSystemHandler { }
+    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+
+    public class PointerEventData
+    {
+        public Vector2 position { get; set; }
+        public Vector2 pressPosition { get; set; }
+        public Vector2 delta { get; set; }
+    }
+
+    public abstract class UIBehaviour : MonoBehaviour
+    {
+        public virtual bool IsActive() => isActiveAndEnabled;
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public abstract class Graphic : UIBehaviour
+    {
+        [SerializeField] Color col = Color.white;
+        public virtual Color color { get => col; set => col = value; }
+        public bool raycastTarget { get; set; } = true;
+        public RectTransform rectTransform => (RectTransform)gameObject.UseRect();
+    }
+
+    public abstract class MaskableGraphic : Graphic { }
+
+    public class Image : MaskableGraphic
+    {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+        public Sprite sprite { get; set; }
+        public Type type { get; set; }
+        public float fillAmount { get; set; } = 1f;
+        public void SetNativeSize() { if (sprite != null) rectTransform.sizeDelta = sprite.rect.size; }
+    }
+
+    public class Text : MaskableGraphic
+    {
+        public string text { get; set; } = "";
+        public int fontSize { get; set; } = 14;
+    }
+
+    public class Selectable : UIBehaviour
+    {
+        public bool interactable { get; set; } = true;
+        public bool IsInteractable()
+        {
+            if (!interactable) return false;
+            return CanvasGroup.Above(transform).All(g => g.interactable);
+        }
+    }
+
+    public class Button : Selectable, IPointerClickHandler
+    {
+        public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            if (IsActive() && IsInteractable()) onClick.Invoke();
+        }
+    }
+
+    public class InputField : Selectable
+    {
+        public class SubmitEvent : UnityEvent<string> { }
+        string value = "";
+        public string text { get => value; set { this.value = value ?? ""; onValueChanged.Invoke(this.value); } }
+        public SubmitEvent onValueChanged { get; set; } = new SubmitEvent();
+        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
+    }
+
+    public struct UIVertex
+    {
+        public Vector3 position;
+        public Color32 color;
+        public Vector4 uv0;
+    }
+
+    public class VertexHelper
+    {
+        readonly List<UIVertex> verts = new List<UIVertex>();
+        readonly List<int> indices = new List<int>();
+        public int currentVertCount => verts.Count;
+        public int currentIndexCount => indices.Count;
+        public void AddVert(UIVertex v) => verts.Add(v);
+        public void AddTriangle(int a, int b, int c) { indices.Add(a); indices.Add(b); indices.Add(c); }
+        public void SetUIVertex(UIVertex v, int i) => verts[i] = v;
+        public void GetUIVertexStream(List<UIVertex> stream) { stream.Clear(); foreach (var i in indices) stream.Add(verts[i]); }
+    }
+
+    public abstract class BaseMeshEffect : UIBehaviour
+    {
+        public abstract void ModifyMesh(VertexHelper vh);
+    }
+}
