@@ -15,6 +15,7 @@ public class GameData
     public SkinData[] skins = Many<SkinData>("skins.json");
     public BarData[] bars = Many<BarData>("bars.json");
     public ProductData[] products = Many<ProductData>("products.json");
+    public GameTextSet[] texts = Many<GameTextSet>("texts.json");
 
     public static string Folder
     {
@@ -32,7 +33,7 @@ public class GameData
     static T[] Many<T>(string file) where T : ScriptableObject
     {
         using var doc = JsonDocument.Parse(File.ReadAllText(Path.Combine(Folder, file)));
-        return doc.RootElement.EnumerateArray().Select((e, i) => Read<T>(e.GetRawText(), file + i)).ToArray();
+        return doc.RootElement.EnumerateArray().Select((e, i) => Read<T>(e.GetRawText(), e.TryGetProperty("name", out var n) ? n.GetString() : file + i)).ToArray();
     }
 
     static T Read<T>(string json, string name) where T : ScriptableObject

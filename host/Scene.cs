@@ -49,7 +49,7 @@ public class Scene
             Add(commands, t);
 
         var field = Root("Field");
-        var bar = Obj("Bar", field, 0, -5.5f);
+        var bar = Obj("Bar", field, 0, -4.5f); // under the floor line (-3.7) where blocks end the round, above where drops vanish (-4.3)
         bar.AddComponent<SpriteRenderer>();
         Box(bar, 1.7f, 0.35f, true);
         Set(gc, Add(bar, typeof(Bar)));
@@ -76,10 +76,15 @@ public class Scene
                      ("missile", "Missile", typeof(Missile)), ("bullet", "Bullet", typeof(Bullet)), ("snake", "Snake", null) })
         {
             var prefab = comp == null ? snake : Prefab(comp.Name, tag, 0.5f, comp == typeof(Item) || comp == typeof(RubbleItem), typeof(Rigidbody2D), typeof(SpriteRenderer), comp);
+            prefab.layer = tag == "Snake" ? 9 : tag == "Bullet" || tag == "Missile" ? 8 : 0;
             foreach (var f in Fields(gc.GetType()).Where(f => f.FieldType == typeof(GameObject) && f.Name.ToLower().Contains(name) && f.GetValue(gc) == null))
                 f.SetValue(gc, prefab);
         }
         foreach (var f in Fields(gc.GetType()).Where(f => f.FieldType == typeof(Snake))) f.SetValue(gc, snake.GetComponent<Snake>());
+        // layers: shots (8) hit blocks but pass through snakes (9) and each other; snakes pass through each other
+        Physics2D.IgnoreLayerCollision(8, 9);
+        Physics2D.IgnoreLayerCollision(8, 8);
+        Physics2D.IgnoreLayerCollision(9, 9);
 
         var uio = Root("UI", true);
         uio.AddComponent<CanvasGroup>();
@@ -111,9 +116,29 @@ public class Scene
                 for (int i = 0; i < 4; i++) coins[i].productData = Product("snakebs_coin_" + (i + 1));
             }
             if (c is BarItem bi && bi.name.StartsWith("barItems")) { bi.index = int.Parse(bi.name.Substring(8)); bi.barData = data.bars[bi.index]; }
+            if (c is SkinItem si) si.specialLock.gameObject.SetActive(false); // ShopCategory shows it on the special page only
+            // the gift button starts hidden (HomeUI shows its own); its video button sits beside it, outside its disabled group
+            if (c is FreeGiftButton fg)
+            {
+                fg.gameObject.SetActive(false);
+                fg.videoRewardBtn.gameObject.SetActive(false);
+                fg.videoRewardBtn.transform.SetParent(fg.transform.parent, false);
+            }
         }
         ui.newGiftBagUI.productData = data.products.First(p => p.type == "giftpack");
         ui.newGoldBagUI.productData = data.products.First(p => p.type == "goldPack");
+        // the shop's follow buttons, whose onClick targets the commands' Execute
+        foreach (var (name, call) in new (string, UnityEngine.Events.UnityAction)[] { ("facebookButton", commands.GetComponent<OnSkinFacebookClicked>().Execute),
+                     ("instagramButton", commands.GetComponent<OnSkinInstagramClicked>().Execute) })
+        {
+            var b = Child(name, ui.shopUI.gameObject);
+            b.AddComponent<Image>();
+            b.AddComponent<Button>().onClick.AddListener(call);
+        }
+        // the play button's label, in the player's language
+        var label = Child("text", ui.homeUI.playButton.gameObject);
+        label.AddComponent<TMPro.TextMeshProUGUI>();
+        label.AddComponent<GameTextComponent>().gameTextSet = data.texts.First(s => s.name == "play");
 
         foreach (var f in Fields(typeof(UI)).Where(f => typeof(Component).IsAssignableFrom(f.FieldType)))
             ((Component)f.GetValue(ui)).GetComponent<CanvasGroup>().alpha = f.Name == "fader" ? 1 : 0;
@@ -169,7 +194,7 @@ public class Scene
         foreach (var t in comps)
         {
             var c = Add(go, t);
-            if (c is Rigidbody2D rb) rb.gravityScale = 0;
+            if (c is Rigidbody2D rb) rb.gravityScale = trigger ? 1 : 0; // drops (items, rubble) fall; snakes and shots fly straight
         }
         UnityEngine.Engine.MarkPrefab(go);
         go.SetActive(true);
@@ -280,6 +305,7 @@ public class Scene
         if (t == typeof(SkinData[])) return data.skins;
         if (t == typeof(BarData[])) return data.bars;
         if (t == typeof(ProductData[])) return data.products;
+        if (t == typeof(GameTextSet) && data.texts.Any(s => s.name == name)) return data.texts.First(s => s.name == name);
         if (typeof(ScriptableObject).IsAssignableFrom(t)) return ScriptableObject.CreateInstance(t);
         if (typeof(UnityEngine.Object).IsAssignableFrom(t)) return Placeholder(t, name);
         var len = name switch { "rewardItems" or "coins" => 5, "quickItemTypes" or "useItems" or "tierObjectSets" => 4, "barItems" => data.bars.Length, _ => 1 };

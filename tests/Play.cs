@@ -10,6 +10,12 @@ public class Play
 
     public Play(string saveFolder = null)
     {
+        if (saveFolder == null)
+        {
+            // a new player: the SDK answers as it does by default and the clock is the device's own
+            Stubs.Android.U3dPlugin.ResetSwitches();
+            UnbiasedTime.ResetOffset();
+        }
         SaveFolder = saveFolder ?? Path.Combine(Path.GetTempPath(), "snake-test-" + Guid.NewGuid().ToString("N"));
         Game = Game.Launch(SaveFolder);
     }

@@ -13,12 +13,14 @@ public static class BetterStreamingAssets
     public static void Initialize() => Root = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
 }
 
-// The device clock; the host moves it forward (Advance) to test days passing. The offset lives in memory only.
+// The device clock: it runs with the engine's frames (game time, not the wall clock) from the process start, and the
+// host moves it forward (Advance) to test days passing. The offset lives in memory only.
 public class UnbiasedTime
 {
+    static readonly DateTime start = DateTime.Now;
     static double offsetHours;
     public static UnbiasedTime Instance { get; } = new UnbiasedTime();
-    public DateTime Now() => DateTime.Now.AddHours(offsetHours);
+    public DateTime Now() => start.AddHours(offsetHours);
     public static void Advance(double hours) => offsetHours += hours;
     public static void ResetOffset() => offsetHours = 0;
 }

@@ -56,6 +56,7 @@ namespace UnityEngine
         public static void Step()
         {
             Time.BeginFrame();
+            UnbiasedTime.Advance(Time.unscaledDeltaTime / 3600.0);
             Input.BeginFrame();
             var acts = later.ToArray(); later.Clear();
             foreach (var a in acts) Guard(a);

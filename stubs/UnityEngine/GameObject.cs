@@ -12,6 +12,7 @@ namespace UnityEngine
         [NonSerialized] internal bool building;
         [NonSerialized] Transform tr;
         public string tag { get; set; } = "Untagged";
+        public int layer { get; set; }
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }

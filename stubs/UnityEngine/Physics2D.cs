@@ -54,6 +54,9 @@ namespace UnityEngine
     {
         public static Vector2 gravity { get; set; } = new Vector2(0, -9.81f);
         internal static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+        static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
+        // The layer collision matrix (Unity's project settings): colliders of these layers pass through each other.
+        public static void IgnoreLayerCollision(int a, int b) { ignored.Add((a, b)); ignored.Add((b, a)); }
 
         internal static void Simulate(float dt)
         {
@@ -79,7 +82,7 @@ namespace UnityEngine
                 {
                     Collider2D a = cols[i], b = cols[j];
                     Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                    if ((ra == null && rb == null) || (ra != null && ra == rb)) continue;
+                    if ((ra == null && rb == null) || (ra != null && ra == rb) || ignored.Contains((a.gameObject.layer, b.gameObject.layer))) continue;
                     Vector2 d = b.Center - a.Center, h = a.Half + b.Half;
                     if (Mathf.Abs(d.x) >= h.x || Mathf.Abs(d.y) >= h.y) continue;
                     now.Add((a, b));

@@ -20,7 +20,7 @@ public class OnSkinFacebookClicked : MonoBehaviour
 			GameController.Instance.ui.skinPopupUI.Show ();
 			GameController.Instance.ui.skinPopupUI.OnRollFinished = (SkinData skinData) => {
 				GameController.Instance.ui.shopUI.UnlockFacebook (skinData);
-				GameController.Instance.Data.unlockedSkins [0].ids [1] = skinData.id;
+				GameController.Instance.Data.unlockedSkins [0].Add (skinData.id);
 				GameController.Instance.dataManager.SavePlayerData ();
 				GameController.Instance.Data.facebookRewarded = true;
 			};

@@ -20,7 +20,7 @@ public class OnSkinInstagramClicked : MonoBehaviour
 			GameController.Instance.ui.skinPopupUI.Show ();
 			GameController.Instance.ui.skinPopupUI.OnRollFinished = (SkinData skinData) => {
 				GameController.Instance.ui.shopUI.UnlockInstagram (skinData);
-				GameController.Instance.Data.unlockedSkins [0].ids [2] = skinData.id;
+				GameController.Instance.Data.unlockedSkins [0].Add (skinData.id);
 				GameController.Instance.dataManager.SavePlayerData ();
 				GameController.Instance.Data.instaRewarded = true;
 			};

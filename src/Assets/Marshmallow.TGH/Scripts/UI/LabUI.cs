@@ -62,6 +62,7 @@ public class LabUI : UIComponent
         {
             data.barLevel++;
             data.barSize += GameController.Instance.balanceData.barSizeUpgrade;
+            GameController.Instance.bar.Size = data.barSize;
         }
         else
         {
