@@ -34,7 +34,6 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args) => Invoke(false, methodName, args);
         public T Call<T>(string methodName, params object[] args) => As<T>(Invoke(false, methodName, args));
-        public T Get<T>(string fieldName) => As<T>(Field(false, fieldName));
         public void CallStatic(string methodName, params object[] args) => Invoke(true, methodName, args);
         public T CallStatic<T>(string methodName, params object[] args) => As<T>(Invoke(true, methodName, args));
         public T GetStatic<T>(string fieldName) => As<T>(Field(true, fieldName));

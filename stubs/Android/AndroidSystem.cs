@@ -18,7 +18,7 @@ namespace Stubs.Android
     // android.widget.Toast: a toast is printed on the engine's standard output.
     public class Toast
     {
-        public const int LENGTH_SHORT = 0, LENGTH_LONG = 1;
+        public const int LENGTH_SHORT = 0;
         readonly string text;
 
         Toast(string text) { this.text = text; }

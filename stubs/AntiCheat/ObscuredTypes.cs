@@ -34,7 +34,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public override bool Equals(object obj) => obj is ObscuredInt o ? Equals(o) : obj is int i && Value == i;
         public override int GetHashCode() => Value.GetHashCode();
         public override string ToString() => Value.ToString();
-        public string ToString(string format) => Value.ToString(format);
     }
 
     [Serializable]
@@ -48,13 +47,10 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 
         public static implicit operator ObscuredFloat(float value) => new ObscuredFloat(value);
         public static implicit operator float(ObscuredFloat value) => value.Value;
-        public static ObscuredFloat operator ++(ObscuredFloat v) => new ObscuredFloat(v.Value + 1);
-        public static ObscuredFloat operator --(ObscuredFloat v) => new ObscuredFloat(v.Value - 1);
         public bool Equals(ObscuredFloat other) => Value.Equals(other.Value);
         public override bool Equals(object obj) => obj is ObscuredFloat o ? Equals(o) : obj is float f && Value.Equals(f);
         public override int GetHashCode() => Value.GetHashCode();
         public override string ToString() => Value.ToString();
-        public string ToString(string format) => Value.ToString(format);
     }
 
     [Serializable]

@@ -19,19 +19,19 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    public enum Ease { Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic, InExpo, OutExpo, InOutExpo, InBack, OutBack, InOutBack, InElastic, OutElastic, InBounce, OutBounce }
+    public enum Ease { Linear = 1, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic, InExpo, OutExpo, InOutExpo, InBack, OutBack, InOutBack, InElastic, OutElastic, InBounce, OutBounce }
     public enum LoopType { Restart, Yoyo, Incremental }
-    public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
+    public enum RotateMode { Fast, WorldAxisAdd = 2, LocalAxisAdd }
 
     public abstract class Tween
     {
-        internal object target, id;
+        internal object target;
         internal float duration, delay, waited, elapsed;
         internal int loops = 1;
         internal LoopType loopType;
         internal Ease ease = DOTween.defaultEaseType;
-        internal bool relative, isFrom, unscaled, started, active = true;
-        internal TweenCallback onComplete, onUpdate;
+        internal bool relative, isFrom, started, active = true;
+        internal TweenCallback onComplete;
 
         internal abstract void Startup();
         internal abstract void Goto(int loop, float t);
@@ -52,7 +52,6 @@ namespace DG.Tweening
             if (duration <= 0 || (loops > 0 && elapsed >= duration * loops)) { Finish(); return; }
             int loop = (int)(elapsed / duration);
             Goto(loop, elapsed / duration - loop);
-            onUpdate?.Invoke();
         }
 
         internal void Finish()
@@ -60,7 +59,6 @@ namespace DG.Tweening
             if (!started) { started = true; Startup(); }
             Goto(Math.Max(loops - 1, 0), 1);
             active = false;
-            onUpdate?.Invoke();
             onComplete?.Invoke();
         }
 
@@ -148,15 +146,13 @@ namespace DG.Tweening
         public static Tweener To(DOGetter<int> getter, DOSetter<int> setter, int endValue, float duration) =>
             Add(new Tweener<int>(null, getter, setter, endValue, duration, (a, b, t) => (int)Math.Round(a + (b - a) * (double)t), (a, b) => a + b));
         public static Tweener To(DOGetter<Color> getter, DOSetter<Color> setter, Color endValue, float duration) => ColorTo(null, getter, setter, endValue, duration);
-        public static Tweener To(DOGetter<Vector2> getter, DOSetter<Vector2> setter, Vector2 endValue, float duration) => Vec2(null, getter, setter, endValue, duration);
-        public static Tweener To(DOGetter<Vector3> getter, DOSetter<Vector3> setter, Vector3 endValue, float duration) => Vec3(null, getter, setter, endValue, duration);
 
-        // Kills the tweens whose target is that object or whose id equals it; complete = jump to their end first.
+        // Kills the tweens whose target is that object; complete = jump to their end first.
         public static int Kill(object targetOrId, bool complete = false)
         {
             int n = 0;
             foreach (var t in tweens.ToArray())
-                if (t.active && (ReferenceEquals(t.target, targetOrId) || (t.id != null && t.id.Equals(targetOrId)))) { t.Kill(complete); n++; }
+                if (t.active && ReferenceEquals(t.target, targetOrId)) { t.Kill(complete); n++; }
             return n;
         }
 
@@ -175,7 +171,7 @@ namespace DG.Tweening
             foreach (var t in tweens.ToArray())
             {
                 if (!t.active) continue;
-                try { t.Update(t.unscaled ? unscaledDeltaTime : deltaTime); }
+                try { t.Update(deltaTime); }
                 catch (Exception e) { t.active = false; Debug.LogError("DOTween: a tween or its callback failed and was killed: " + e); }
             }
             tweens.RemoveAll(t => !t.active);
@@ -206,11 +202,7 @@ namespace DG.Tweening
         public static T SetLoops<T>(this T t, int loops, LoopType loopType = LoopType.Restart) where T : Tween { t.loops = loops < 0 ? -1 : Math.Max(loops, 1); t.loopType = loopType; return t; }
         public static T SetDelay<T>(this T t, float delay) where T : Tween { t.delay = delay; return t; }
         public static T SetRelative<T>(this T t, bool isRelative = true) where T : Tween { t.relative = isRelative; return t; }
-        public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween { t.unscaled = isIndependentUpdate; return t; }
-        public static T SetId<T>(this T t, object id) where T : Tween { t.id = id; return t; }
-        public static T SetTarget<T>(this T t, object target) where T : Tween { t.target = target; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
-        public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { t.onUpdate = action; return t; }
         // From: the tween goes from the given value to the current one.
         public static T From<T>(this T t, bool isRelative = false) where T : Tweener { t.isFrom = true; t.relative |= isRelative; return t; }
     }
@@ -223,9 +215,5 @@ namespace DG.Tweening
             if (complete) t.Finish();
             t.active = false;
         }
-
-        public static void Complete(this Tween t) { if (t != null && t.active) t.Finish(); }
-        public static bool IsActive(this Tween t) => t != null && t.active;
-        public static bool IsPlaying(this Tween t) => t != null && t.active;
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for DOTween (tweening library): the shortcut extensions (DOScale, DOMove, DORotate, DOAnchorPos, DOFade, DOColor, DOKill ...).
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -9,19 +8,14 @@ namespace DG.Tweening
     {
         public static Tweener DOScale(this Transform t, Vector3 endValue, float duration) => DOTween.Vec3(t, () => t.localScale, v => t.localScale = v, endValue, duration);
         public static Tweener DOScale(this Transform t, float endValue, float duration) => t.DOScale(new Vector3(endValue, endValue, endValue), duration);
-        public static Tweener DOScaleX(this Transform t, float endValue, float duration) => DOTween.Float(t, () => t.localScale.x, v => { var s = t.localScale; s.x = v; t.localScale = s; }, endValue, duration);
         public static Tweener DOScaleY(this Transform t, float endValue, float duration) => DOTween.Float(t, () => t.localScale.y, v => { var s = t.localScale; s.y = v; t.localScale = s; }, endValue, duration);
 
-        public static Tweener DOMove(this Transform t, Vector3 endValue, float duration, bool snapping = false) => DOTween.Vec3(t, () => t.position, v => t.position = v, endValue, duration, snapping);
-        public static Tweener DOMoveX(this Transform t, float endValue, float duration, bool snapping = false) => DOTween.Float(t, () => t.position.x, v => { var p = t.position; p.x = v; t.position = p; }, endValue, duration, snapping);
-        public static Tweener DOMoveY(this Transform t, float endValue, float duration, bool snapping = false) => DOTween.Float(t, () => t.position.y, v => { var p = t.position; p.y = v; t.position = p; }, endValue, duration, snapping);
         public static Tweener DOLocalMove(this Transform t, Vector3 endValue, float duration, bool snapping = false) => DOTween.Vec3(t, () => t.localPosition, v => t.localPosition = v, endValue, duration, snapping);
         public static Tweener DOLocalMoveX(this Transform t, float endValue, float duration, bool snapping = false) => DOTween.Float(t, () => t.localPosition.x, v => { var p = t.localPosition; p.x = v; t.localPosition = p; }, endValue, duration, snapping);
         public static Tweener DOLocalMoveY(this Transform t, float endValue, float duration, bool snapping = false) => DOTween.Float(t, () => t.localPosition.y, v => { var p = t.localPosition; p.y = v; t.localPosition = p; }, endValue, duration, snapping);
 
         // Fast turns each axis the short way; the AxisAdd modes add endValue to the current angles.
         public static Tweener DORotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) => Rotate(t, () => t.eulerAngles, v => t.eulerAngles = v, endValue, duration, mode);
-        public static Tweener DOLocalRotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast) => Rotate(t, () => t.localEulerAngles, v => t.localEulerAngles = v, endValue, duration, mode);
 
         static Tweener Rotate(Transform t, Core.DOGetter<Vector3> g, Core.DOSetter<Vector3> s, Vector3 endValue, float duration, RotateMode mode)
         {
@@ -33,28 +27,13 @@ namespace DG.Tweening
 
         static float Turn(float from, float to) => ((to - from) % 360 + 540) % 360 - 180;
 
-        // A shake around the position at start, turning by the golden angle at each of vibrato steps per second, fading out, back to rest at the end.
-        public static Tweener DOShakePosition(this Transform t, float duration, float strength = 1, int vibrato = 10)
-        {
-            Vector3 origin = default;
-            return DOTween.Float(t, () => { origin = t.position; return 0f; }, p =>
-            {
-                float step = MathF.Floor(p * duration * vibrato), amp = strength * (1 - p);
-                t.position = p >= 1 ? origin : origin + new Vector3(MathF.Cos(step * 2.39996f), MathF.Sin(step * 2.39996f), 0) * amp;
-            }, 1f, duration).SetEase(Ease.Linear);
-        }
-
         public static Tweener DOAnchorPos(this RectTransform t, Vector2 endValue, float duration, bool snapping = false) => DOTween.Vec2(t, () => t.anchoredPosition, v => t.anchoredPosition = v, endValue, duration, snapping);
         public static Tweener DOAnchorPosX(this RectTransform t, float endValue, float duration, bool snapping = false) => DOTween.Float(t, () => t.anchoredPosition.x, v => { var p = t.anchoredPosition; p.x = v; t.anchoredPosition = p; }, endValue, duration, snapping);
         public static Tweener DOAnchorPosY(this RectTransform t, float endValue, float duration, bool snapping = false) => DOTween.Float(t, () => t.anchoredPosition.y, v => { var p = t.anchoredPosition; p.y = v; t.anchoredPosition = p; }, endValue, duration, snapping);
 
-        public static Tweener DOFade(this CanvasGroup c, float endValue, float duration) => DOTween.Float(c, () => c.alpha, v => c.alpha = v, endValue, duration);
         public static Tweener DOFade(this Graphic g, float endValue, float duration) => DOTween.Float(g, () => g.color.a, v => { var c = g.color; c.a = v; g.color = c; }, endValue, duration);
         public static Tweener DOFade(this SpriteRenderer r, float endValue, float duration) => DOTween.Float(r, () => r.color.a, v => { var c = r.color; c.a = v; r.color = c; }, endValue, duration);
         public static Tweener DOColor(this Graphic g, Color endValue, float duration) => DOTween.ColorTo(g, () => g.color, v => g.color = v, endValue, duration);
-        public static Tweener DOColor(this SpriteRenderer r, Color endValue, float duration) => DOTween.ColorTo(r, () => r.color, v => r.color = v, endValue, duration);
         public static Tweener DOColor(this Material m, Color endValue, float duration) => DOTween.ColorTo(m, () => m.color, v => m.color = v, endValue, duration);
-
-        public static int DOKill(this Component c, bool complete = false) => DOTween.Kill(c, complete);
     }
 }

@@ -18,18 +18,12 @@ namespace UnityEngine
             return co;
         }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (var co in Engine.coroutines) if (co.owner == (object)this && co.stack.Contains(routine)) co.done = true;
-        }
         public void StopAllCoroutines()
         {
             foreach (var co in Engine.coroutines) if (co.owner == (object)this) co.done = true;
         }
 
-        public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.Invoked { owner = this, method = methodName, at = Time.time + time, repeat = -1 });
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.invokes.Add(new Engine.Invoked { owner = this, method = methodName, at = Time.time + time, repeat = repeatRate });
-        public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.owner == this);
     }
 
     public class YieldInstruction { }

@@ -246,7 +246,7 @@ namespace UnityEngine
             if (b != null && !b.IsInteractable()) return "button " + h.name + " not interactable";
             Input.mousePosition = target.transform.position;
             Input.pendingDown = Input.pendingUp = true;
-            var data = new PointerEventData { position = Input.mousePosition, pressPosition = Input.mousePosition };
+            var data = new PointerEventData { position = Input.mousePosition };
             foreach (var c in h.GetComponents<IPointerClickHandler>())
                 if (!(c is Behaviour be) || be.isActiveAndEnabled) Guard(() => c.OnPointerClick(data));
             return null;
@@ -256,11 +256,10 @@ namespace UnityEngine
         {
             Input.mousePosition = screenPos;
             Input.pendingDown = true;
-            Input.held = true;
             var why = Blocked(target);
             if (why != null) return why;
             pressed = Handler<IPointerDownHandler>(target);
-            var data = new PointerEventData { position = screenPos, pressPosition = screenPos };
+            var data = new PointerEventData { position = screenPos };
             if (pressed != null)
                 foreach (var c in pressed.GetComponents<IPointerDownHandler>()) Guard(() => c.OnPointerDown(data));
             return null;
@@ -271,7 +270,6 @@ namespace UnityEngine
         public static void PointerUp()
         {
             Input.pendingUp = true;
-            Input.held = false;
             var target = pressed;
             pressed = null;
             if (!target) return;

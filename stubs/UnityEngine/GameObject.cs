@@ -29,7 +29,6 @@ namespace UnityEngine
         }
 
         public Transform transform => tr;
-        public GameObject gameObject => this;
         public bool activeSelf => activeSelf0;
         public bool activeInHierarchy => activeSelf0 && (tr.parentT == null || tr.parentT.go.activeInHierarchy);
         public bool CompareTag(string t) => tag == t;
@@ -90,7 +89,6 @@ namespace UnityEngine
         }
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
 
-        public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             var r = new List<T>();

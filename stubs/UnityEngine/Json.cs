@@ -87,7 +87,6 @@ namespace UnityEngine
             return System.Text.Encoding.UTF8.GetString(ms.ToArray());
         }
 
-        public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
         public static object FromJson(string json, Type type)
         {
             if (string.IsNullOrEmpty(json)) return null;

@@ -12,38 +12,33 @@ namespace UnityEngine
         public static float deltaTime => inFixed ? fixedDeltaTime : dt;
         public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
-        public static float realtimeSinceStartup => unscaledTime;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static int frameCount { get; private set; }
-        internal static void Reset() { dt = unscaledDeltaTime = time = unscaledTime = 0; frameCount = 0; timeScale = 1f; fixedDeltaTime = 0.02f; }
+        internal static void Reset() { dt = unscaledDeltaTime = time = 0; frameCount = 0; timeScale = 1f; fixedDeltaTime = 0.02f; }
         internal static void BeginFrame()
         {
             frameCount++;
             unscaledDeltaTime = 0.02f;
             dt = 0.02f * timeScale;
             time += dt;
-            unscaledTime += 0.02f;
         }
     }
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        Escape = 27,
+        Alpha1 = 49, Alpha2,
+        D = 100, L = 108,
     }
 
     public static class Input
     {
         internal static HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
-        internal static bool pendingDown, pendingUp, down, up, held;
+        internal static bool pendingDown, pendingUp, down, up;
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
-        public static bool GetKey(KeyCode key) => keysDown.Contains(key);
         public static bool GetMouseButtonDown(int button) => button == 0 && down;
         public static bool GetMouseButtonUp(int button) => button == 0 && up;
-        public static bool GetMouseButton(int button) => button == 0 && (held || down);
         internal static void BeginFrame()
         {
             (keysDown, pendingKeys) = (pendingKeys, keysDown);
@@ -51,26 +46,24 @@ namespace UnityEngine
             down = pendingDown; up = pendingUp;
             pendingDown = pendingUp = false;
         }
-        internal static void Reset() { pendingKeys.Clear(); keysDown.Clear(); pendingDown = pendingUp = down = up = held = false; mousePosition = Vector3.zero; }
+        internal static void Reset() { pendingKeys.Clear(); keysDown.Clear(); pendingDown = pendingUp = down = up = false; mousePosition = Vector3.zero; }
     }
 
     public static class Screen
     {
         public static int width => 1080;
         public static int height => 1920;
-        public static float dpi => 420f;
         public static Rect safeArea => new Rect(0, 0, width, height);
     }
 
-    public enum RuntimePlatform { WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum LogType { Error, Warning = 2, Log, Exception }
     public enum SystemLanguage
     {
-        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
-        Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian,
-        Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
-        Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown
+        Arabic = 1, Chinese = 6, English = 10,
+        French = 14, German, Italian = 21, Japanese, Korean,
+        Portuguese = 28, Russian = 30, Spanish = 34,
+        ChineseSimplified = 40, ChineseTraditional
     }
 
     public static class Application
@@ -81,8 +74,6 @@ namespace UnityEngine
         public static int targetFrameRate { get; set; } = -1;
         public static string identifier => "com.alvara.snakeblock";
         public static string version => "1.0.0";
-        public static RuntimePlatform platform => RuntimePlatform.Android;
-        public static bool isEditor => false;
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
         public static void OpenURL(string url) => Engine.Out.WriteLine("OpenURL " + url);
@@ -113,7 +104,6 @@ namespace UnityEngine
         public static void LogWarning(object message, Object context) => Write(LogType.Warning, message);
         public static void LogError(object message) => Write(LogType.Error, message);
         public static void LogError(object message, Object context) => Write(LogType.Error, message);
-        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
         public static void LogException(Exception e)
         {
             Console.Error.WriteLine("Exception: " + e);
@@ -125,9 +115,7 @@ namespace UnityEngine
     public static class Resources
     {
         static Dictionary<string, Object> assets = new Dictionary<string, Object>();
-        public static void Register(string path, Object asset) => assets[path] = asset;
         public static Object Load(string path) => assets.TryGetValue(path, out var o) ? o : null;
-        public static T Load<T>(string path) where T : Object => Load(path) as T;
     }
 
     public class Texture : Object
@@ -140,7 +128,6 @@ namespace UnityEngine
         Color[] pixels;
         public Texture2D(int width, int height) { this.width = width; this.height = height; pixels = new Color[width * height]; }
         public void SetPixel(int x, int y, Color c) => pixels[y * width + x] = c;
-        public Color GetPixel(int x, int y) => pixels[y * width + x];
         public void Apply() { }
     }
 
@@ -181,15 +168,11 @@ namespace UnityEngine
     public class TextMesh : Component
     {
         public string text { get; set; } = "";
-        public Color color { get; set; } = Color.white;
     }
 
     public class ParticleSystem : Component
     {
         [SerializeField] internal bool emitting = true;
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
     }
     public static class ParticleSystemExtensionsImpl
     {
@@ -228,16 +211,14 @@ namespace UnityEngine
     public class HeaderAttribute : Attribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
     [AttributeUsage(AttributeTargets.Field)]
     public class RangeAttribute : Attribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
-    [AttributeUsage(AttributeTargets.Field)] public class MultilineAttribute : Attribute { public MultilineAttribute() { } public MultilineAttribute(int lines) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class MultilineAttribute : Attribute { public MultilineAttribute() { } }
     [AttributeUsage(AttributeTargets.Class)]
-    public class CreateAssetMenuAttribute : Attribute { public string fileName { get; set; } public string menuName { get; set; } public int order { get; set; } }
+    public class CreateAssetMenuAttribute : Attribute { public string fileName { get; set; } public string menuName { get; set; } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class RequireComponent : Attribute
     {
         public Type m_Type0, m_Type1, m_Type2;
         public RequireComponent(Type t) { m_Type0 = t; }
-        public RequireComponent(Type t, Type t2) { m_Type0 = t; m_Type1 = t2; }
-        public RequireComponent(Type t, Type t2, Type t3) { m_Type0 = t; m_Type1 = t2; m_Type2 = t3; }
     }
     [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
 

@@ -3,17 +3,16 @@ using System;
 using System.Collections.Generic;
 namespace UnityEngine
 {
-    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
+    public enum RigidbodyType2D { Dynamic, Static = 2 }
 
     [Flags]
-    public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2, FreezeRotation = 4, FreezePosition = 3, FreezeAll = 7 }
+    public enum RigidbodyConstraints2D { None = 0, FreezePosition = 3 }
 
     public class Rigidbody2D : Component
     {
         public Vector2 velocity { get; set; }
         public float gravityScale { get; set; } = 1f;
         public RigidbodyType2D bodyType { get; set; }
-        public bool isKinematic { get => bodyType == RigidbodyType2D.Kinematic; set => bodyType = value ? RigidbodyType2D.Kinematic : RigidbodyType2D.Dynamic; }
         public bool simulated { get; set; } = true;
         public RigidbodyConstraints2D constraints { get; set; }
         internal bool Frozen(int axis) => ((int)constraints & (axis == 0 ? 1 : 2)) != 0;
@@ -38,7 +37,6 @@ namespace UnityEngine
     public struct ContactPoint2D
     {
         public Vector2 point { get; internal set; }
-        public Vector2 normal { get; internal set; }
     }
 
     public class Collision2D
@@ -46,7 +44,6 @@ namespace UnityEngine
         public Collider2D collider { get; internal set; }
         public Rigidbody2D rigidbody { get; internal set; }
         public GameObject gameObject => collider.gameObject;
-        public Vector2 relativeVelocity { get; internal set; }
         public ContactPoint2D[] contacts { get; internal set; }
     }
 
@@ -99,7 +96,6 @@ namespace UnityEngine
                     continue;
                 }
                 Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                Vector2 rel = (ra != null ? ra.velocity : Vector2.zero) - (rb != null ? rb.velocity : Vector2.zero);
                 Vector2 d = b.Center - a.Center, h = a.Half + b.Half;
                 Vector2 pen = new Vector2(h.x - Mathf.Abs(d.x), h.y - Mathf.Abs(d.y));
                 bool xAxis = pen.x < pen.y;
@@ -111,8 +107,8 @@ namespace UnityEngine
                 float share = ma && mb ? 0.5f : 1f, depth = xAxis ? pen.x : pen.y;
                 if (ma) Bounce(ra, -n, depth * share, xAxis);
                 if (mb) Bounce(rb, n, depth * share, xAxis);
-                Tell(a, "OnCollisionEnter2D", new Collision2D { collider = b, rigidbody = rb, relativeVelocity = -rel, contacts = new[] { new ContactPoint2D { point = point, normal = -n } } });
-                Tell(b, "OnCollisionEnter2D", new Collision2D { collider = a, rigidbody = ra, relativeVelocity = rel, contacts = new[] { new ContactPoint2D { point = point, normal = n } } });
+                Tell(a, "OnCollisionEnter2D", new Collision2D { collider = b, rigidbody = rb, contacts = new[] { new ContactPoint2D { point = point } } });
+                Tell(b, "OnCollisionEnter2D", new Collision2D { collider = a, rigidbody = ra, contacts = new[] { new ContactPoint2D { point = point } } });
             }
         }
 

@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine (Unity engine): PlayerPrefs, kept in playerprefs.json under Application.persistentDataPath.
 using System.Collections.Generic;
 using System.IO;
-using System.Globalization;
 using System.Text.Json;
 
 namespace UnityEngine
@@ -28,13 +27,8 @@ namespace UnityEngine
         static void Set(string key, string kind, string v) { values[key] = kind + v; Save(); }
 
         public static bool HasKey(string key) => values.ContainsKey(key);
-        public static void DeleteKey(string key) { values.Remove(key); Save(); }
         public static void DeleteAll() { values.Clear(); Save(); }
         public static string GetString(string key, string defaultValue = "") => Get(key, "s:") ?? defaultValue;
         public static void SetString(string key, string value) => Set(key, "s:", value);
-        public static int GetInt(string key, int defaultValue = 0) => Get(key, "i:") is string s ? int.Parse(s) : defaultValue;
-        public static void SetInt(string key, int value) => Set(key, "i:", value.ToString(CultureInfo.InvariantCulture));
-        public static float GetFloat(string key, float defaultValue = 0f) => Get(key, "f:") is string s ? float.Parse(s, CultureInfo.InvariantCulture) : defaultValue;
-        public static void SetFloat(string key, float value) => Set(key, "f:", value.ToString("R", CultureInfo.InvariantCulture));
     }
 }

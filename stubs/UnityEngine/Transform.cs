@@ -40,7 +40,6 @@ namespace UnityEngine
         }
 
         public Transform parent { get => parentT; set => SetParent(value, true); }
-        public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
         {
             Vector3 pos = position, scl = lossyScale;
@@ -66,27 +65,13 @@ namespace UnityEngine
             p?.children.Add(this);
         }
 
-        public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
-        public Transform Find(string n)
-        {
-            Transform cur = this;
-            foreach (var part in n.Split('/'))
-            {
-                cur = cur.children.FirstOrDefault(c => c.name == part);
-                if (cur == null) return null;
-            }
-            return cur;
-        }
-        public int GetSiblingIndex() => parentT == null ? 0 : parentT.children.IndexOf(this);
         public void SetSiblingIndex(int i)
         {
             if (parentT == null) return;
             parentT.children.Remove(this);
             parentT.children.Insert(Math.Clamp(i, 0, parentT.children.Count), this);
         }
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
     }
 
     public class RectTransform : Transform

@@ -37,8 +37,6 @@ namespace UnityEngine.Events
     {
         [NonSerialized] List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) => calls.Add(call);
-        public void RemoveListener(UnityAction call) => calls.Remove(call);
-        public void RemoveAllListeners() => calls.Clear();
         public void Invoke() { foreach (var c in calls.ToArray()) c(); }
     }
 
@@ -46,9 +44,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0>
     {
         [NonSerialized] List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
-        public void AddListener(UnityAction<T0> call) => calls.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => calls.Remove(call);
-        public void RemoveAllListeners() => calls.Clear();
         public void Invoke(T0 arg) { foreach (var c in calls.ToArray()) c(arg); }
     }
 }
@@ -63,8 +58,6 @@ namespace UnityEngine.EventSystems
     public class PointerEventData
     {
         public Vector2 position { get; set; }
-        public Vector2 pressPosition { get; set; }
-        public Vector2 delta { get; set; }
     }
 
     public abstract class UIBehaviour : MonoBehaviour
@@ -79,7 +72,6 @@ namespace UnityEngine.UI
     {
         [SerializeField] Color col = Color.white;
         public virtual Color color { get => col; set => col = value; }
-        public bool raycastTarget { get; set; } = true;
         public RectTransform rectTransform => (RectTransform)gameObject.UseRect();
     }
 
@@ -87,9 +79,7 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
         public Sprite sprite { get; set; }
-        public Type type { get; set; }
         public float fillAmount { get; set; } = 1f;
         public void SetNativeSize() { if (sprite != null) rectTransform.sizeDelta = sprite.rect.size; }
     }
@@ -97,7 +87,6 @@ namespace UnityEngine.UI
     public class Text : MaskableGraphic
     {
         public string text { get; set; } = "";
-        public int fontSize { get; set; } = 14;
     }
 
     public class Selectable : UIBehaviour
@@ -126,14 +115,11 @@ namespace UnityEngine.UI
         string value = "";
         public string text { get => value; set { this.value = value ?? ""; onValueChanged.Invoke(this.value); } }
         public SubmitEvent onValueChanged { get; set; } = new SubmitEvent();
-        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
     }
 
     public struct UIVertex
     {
         public Vector3 position;
-        public Color32 color;
-        public Vector4 uv0;
     }
 
     public class VertexHelper
@@ -142,8 +128,6 @@ namespace UnityEngine.UI
         readonly List<int> indices = new List<int>();
         public int currentVertCount => verts.Count;
         public int currentIndexCount => indices.Count;
-        public void AddVert(UIVertex v) => verts.Add(v);
-        public void AddTriangle(int a, int b, int c) { indices.Add(a); indices.Add(b); indices.Add(c); }
         public void SetUIVertex(UIVertex v, int i) => verts[i] = v;
         public void GetUIVertexStream(List<UIVertex> stream) { stream.Clear(); foreach (var i in indices) stream.Add(verts[i]); }
     }
