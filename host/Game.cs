@@ -122,7 +122,7 @@ public class Game
         return path;
     }
 
-    // Every text that can be seen: active, inside no transparent CanvasGroup.
+    // Every text that can be seen: active, not shrunk to nothing, inside no transparent CanvasGroup.
     public void Show()
     {
         foreach (var go in UnityEngine.Engine.AllObjects())
@@ -142,7 +142,7 @@ public class Game
         for (; t != null; t = t.parent)
         {
             var group = t.GetComponent<CanvasGroup>();
-            if (group != null && group.alpha <= 0) return true;
+            if ((group != null && group.alpha <= 0) || t.localScale.x == 0 || t.localScale.y == 0) return true;
         }
         return false;
     }
