@@ -135,6 +135,7 @@ public class Game
                 line += string.Format(CultureInfo.InvariantCulture, " @ ({0:0.##}, {1:0.##})", go.transform.position.x, go.transform.position.y);
             Out.WriteLine(line);
         }
+        foreach (var text in UnityEngine.Engine.GuiTexts()) Out.WriteLine("GUI: " + text);
     }
 
     static bool Hidden(Transform t)

@@ -31,4 +31,24 @@ public class LaunchTest
         Assert.Empty(play.Game.Errors);
         Assert.Empty(second.Game.Errors);
     }
+
+    [Fact]
+    public void DebugConsoleOpensAndItsButtonsReachTheirManagers()
+    {
+        var play = new Play();
+        var console = play.Run("wait 2\nkey D\nwait 0.1\nshow");
+        Assert.Contains("GUI: English", console);
+        Assert.Contains("GUI: Best", console);
+
+        var changed = play.Run("gui English\nwait 0.1\ngui Best\nwait 0.1\nshow");
+        Assert.Contains("GUI: Korean", changed);
+        Assert.Contains("GUI: Lowest", changed);
+        Assert.Equal(GameLanguage.Korean, play.Game.Scene.gc.Language);
+
+        play.Game.Scene.gc.Coin = 40;
+        var data = play.Run("gui Show GameData\nwait 0.1\nshow");
+        Assert.Contains("GUI: Coins : 40", data);
+        Assert.DoesNotContain("GUI: Show Banner", data);
+        Assert.DoesNotContain("GUI:", play.Run("gui Close Debug Console\nwait 0.1\nshow"));
+    }
 }

@@ -36,7 +36,7 @@ namespace UnityEngine
             Object.nextId = 0;
             Time.Reset();
             Input.Reset();
-            GUILayout.pressedLabels.Clear();
+            GUILayout.pressedLabels.Clear(); GUILayout.drawn = new List<string>();
             fixedAccum = 0; pressed = null; QuitRequested = false;
             Application.Reset(persistentDataPath);
             AudioListener.volume = 1f; AudioListener.pause = false;
@@ -77,7 +77,9 @@ namespace UnityEngine
             DG.Tweening.DOTween.ManualUpdate(Time.deltaTime, Time.unscaledDeltaTime);
             Each("LateUpdate");
             GUI.matrix = Matrix4x4.identity;
+            GUILayout.drawing = new List<string>();
             Each("OnGUI");
+            GUILayout.drawn = GUILayout.drawing;
             RunCoroutines(c => c.wait is WaitForEndOfFrame);
             foreach (var d in destroyQueue.ToArray())
                 if (d.at <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.obj); }
@@ -235,6 +237,7 @@ namespace UnityEngine
         // ---- the host's input ----
         public static void PressKey(KeyCode key) => Input.pendingKeys.Add(key);
         public static void PressGui(string label) => GUILayout.pressedLabels.Add(label);
+        public static IEnumerable<string> GuiTexts() => GUILayout.drawn; // the IMGUI labels and buttons of the last frame
 
         public static string Click(GameObject target)
         {

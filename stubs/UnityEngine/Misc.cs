@@ -200,9 +200,10 @@ namespace UnityEngine
     public static class GUILayout
     {
         internal static HashSet<string> pressedLabels = new HashSet<string>();
-        public static void Label(string text) { }
-        public static bool Button(string text) => pressedLabels.Remove(text);
-        public static bool Toggle(bool value, string text) => pressedLabels.Remove(text) ? !value : value;
+        internal static List<string> drawing = new List<string>(), drawn = new List<string>();
+        public static void Label(string text) => drawing.Add(text);
+        public static bool Button(string text) { drawing.Add(text); return pressedLabels.Remove(text); }
+        public static bool Toggle(bool value, string text) { drawing.Add(text); return pressedLabels.Remove(text) ? !value : value; }
     }
 
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }

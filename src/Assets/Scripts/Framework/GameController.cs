@@ -57,6 +57,14 @@ public class GameController : GameControllerBase
         }
     }
 
+    protected override void DrawGamedataDebug()
+    {
+        GUILayout.Label("Coins : " + Data.coins);
+        GUILayout.Label("Best Score : " + Data.bestScore);
+        GUILayout.Label("Play Count : " + Data.playCount);
+        GUILayout.Label("Skin : " + Data.skinId);
+    }
+
     public void Reset()
     {
         foreach (Snake snake in snakes)
