@@ -2,5 +2,6 @@ public class ChallengeIconUI : UIComponent
 {
     public override void Reset()
     {
+        Alpha = 0;
     }
 }

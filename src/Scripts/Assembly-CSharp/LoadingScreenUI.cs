@@ -2,5 +2,6 @@ public class LoadingScreenUI : UIComponent
 {
     public override void Reset()
     {
+        Alpha = 0;
     }
 }

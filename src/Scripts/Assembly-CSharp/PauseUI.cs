@@ -2,5 +2,6 @@ public class PauseUI : UIComponent
 {
     public override void Reset()
     {
+        Alpha = 0;
     }
 }
