@@ -40,6 +40,8 @@ public class Scene
             .Select(n => Prefab(n, null, 0, false, typeof(ParticleSystem))).ToArray();
         foreach (var t in new[] { typeof(SocialManager), typeof(QualityManager), typeof(ShareManager), typeof(SoundManager), typeof(EffectManager) })
             Add(gco, t);
+        gco.GetComponent<SoundManager>().clips = new[] { "Beep", "Bounce", "Brick", "Click", "Coin", "Coins", "Count", "Destroy", "Die", "Hit", "HitStone", "Item", "LevelUp", "Roll", "Swipe", "Unlock" }
+            .Select(n => new AudioClip { name = n }).ToArray();
         gc = gco.AddComponent<GameController>();
         foreach (var c in built.ToArray()) Set(gc, c);
 

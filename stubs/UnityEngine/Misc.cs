@@ -191,6 +191,17 @@ namespace UnityEngine
         public static bool pause { get; set; }
     }
 
+    public class AudioClip : Object { }
+
+    // No audio output: a sound that would be heard is printed.
+    public class AudioSource : Behaviour
+    {
+        public void PlayOneShot(AudioClip clip, float volumeScale)
+        {
+            if (!AudioListener.pause) Engine.Out.WriteLine("Sound: " + clip.name);
+        }
+    }
+
     public static class GUI
     {
         public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;

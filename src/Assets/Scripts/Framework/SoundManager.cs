@@ -1,11 +1,14 @@
+using System;
 using UnityEngine;
 
+[RequireComponent(typeof(AudioSource))]
 public class SoundManager : MonoBehaviour
 {
-    // plays the clip of that name once; the stand-in engine has no audio output, so the sound is printed
+    public AudioClip[] clips;
+
+    // plays the clip of that name once
     public void PlaySound(string name, float volume = 1f, float pitch = 1f, bool randomPitch = false)
     {
-        if (!GameControllerBase.Instance.Sound) return;
-        Engine.Out.WriteLine("Sound: " + name);
+        GetComponent<AudioSource>().PlayOneShot(Array.Find(clips, clip => clip.name == name), volume);
     }
 }

@@ -9,6 +9,7 @@ public class LabUpgradeButton : UITextButton
     public void Setup(int level, int price)
     {
         levelText.text = "Lv." + level;
+        bar.fillAmount = (level - 1) / 10f;
         text.text = level <= 10 ? price.ToString() : "MAX";
         Enabled = level <= 10;
     }
