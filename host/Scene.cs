@@ -140,7 +140,7 @@ public class Scene
         // the play button's label, in the player's language
         var label = Child("text", ui.homeUI.playButton.gameObject);
         label.AddComponent<TMPro.TextMeshProUGUI>();
-        label.AddComponent<GameTextComponent>().gameTextSet = data.texts.First(s => s.name == "play");
+        ((GameTextComponent)Add(label, typeof(GameTextComponent))).gameTextSet = data.texts.First(s => s.name == "play");
 
         foreach (var f in Fields(typeof(UI)).Where(f => typeof(Component).IsAssignableFrom(f.FieldType)))
             ((Component)f.GetValue(ui)).GetComponent<CanvasGroup>().alpha = f.Name == "fader" ? 1 : 0;
@@ -308,7 +308,7 @@ public class Scene
         if (t == typeof(BarData[])) return data.bars;
         if (t == typeof(ProductData[])) return data.products;
         if (t == typeof(GameTextSet) && data.texts.Any(s => s.name == name)) return data.texts.First(s => s.name == name);
-        if (typeof(ScriptableObject).IsAssignableFrom(t)) return ScriptableObject.CreateInstance(t);
+        if (typeof(ScriptableObject).IsAssignableFrom(t)) return FillAsset(ScriptableObject.CreateInstance(t));
         if (typeof(UnityEngine.Object).IsAssignableFrom(t)) return Placeholder(t, name);
         var len = name switch { "rewardItems" or "coins" => 5, "quickItemTypes" or "useItems" or "tierObjectSets" => 4, "barItems" => data.bars.Length, _ => 1 };
         if (t.IsArray || (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)))
@@ -339,14 +339,16 @@ public class Scene
         return o;
     }
 
-    // Art the JSON can't hold: blank placeholders.
-    static void FillAsset(ScriptableObject asset)
+    // Art the JSON can't hold: blank placeholders (a font is named after its field: GameFontData's language).
+    static ScriptableObject FillAsset(ScriptableObject asset)
     {
         foreach (var f in Fields(asset.GetType()))
         {
             if (f.FieldType == typeof(Sprite) && IsEmpty(f.GetValue(asset))) f.SetValue(asset, Placeholder(typeof(Sprite), asset.name + "." + f.Name));
             if (f.FieldType == typeof(Sprite[]) && IsEmpty(f.GetValue(asset)))
                 f.SetValue(asset, Enumerable.Range(0, 3).Select(i => (Sprite)Placeholder(typeof(Sprite), asset.name + "." + f.Name + i)).ToArray());
+            if (f.FieldType == typeof(TMPro.TMP_FontAsset) && IsEmpty(f.GetValue(asset))) f.SetValue(asset, Placeholder(f.FieldType, f.Name));
         }
+        return asset;
     }
 }

@@ -112,6 +112,24 @@ public class AfterRoundTest
     }
 
     [Fact]
+    public void ARoundStartedFromHomeAfterTheResultBeginsAfresh()
+    {
+        var play = Start();
+        var gc = play.Game.Scene.gc;
+        Die(play, 13);
+        var old = Object.FindObjectsOfType<Block>();
+        play.Run("click continueUI/closeButton\nwait 2\nclick resultUI/challengeButton\nwait 2\nclick challengeUI/backButton\nwait 2");
+        var round = play.Run("click playButton\nwait 4\nshow");
+        Assert.Equal(0, gc.Score);
+        Assert.DoesNotContain(Object.FindObjectsOfType<Block>(), old.Contains);
+        // the coin counter shows in each round, a restarted one too
+        Assert.Contains("UI/coinUI/currentCoinText: 100", round);
+        Die(play, 5);
+        Assert.Contains("UI/coinUI/currentCoinText: 100", play.Run("click continueUI/closeButton\nwait 2\nclick resultUI/restartButton\nwait 4\nshow"));
+        Assert.Empty(play.Game.Errors);
+    }
+
+    [Fact]
     public void TheCoinContinueIsRefusedBelow50Coins()
     {
         var play = Start();

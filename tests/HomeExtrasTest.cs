@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -96,9 +97,9 @@ public class HomeExtrasTest
         var play = new Play();
         Application.systemLanguage = SystemLanguage.Japanese;
         var first = play.Run("wait 2\nshow");
-        Assert.Contains("UI/homeUI/playButton/text: プレイ", first);
+        Assert.Contains("UI/homeUI/playButton/text: <font=\"Japanese\">プレイ</font>", first);
         Assert.Contains("UI/homeUI/version: ver 1.0.0", first);
-        Assert.Contains("UI/homeUI/playButton/text: JOUER", play.Run("key L\nshow"));
+        Assert.Contains("UI/homeUI/playButton/text: <font=\"French\">JOUER</font>", play.Run("key L\nshow"));
         Assert.Equal(GameLanguage.French, play.Game.Scene.gc.Language);
     }
 
@@ -110,13 +111,18 @@ public class HomeExtrasTest
         play.Run("wait 2\nclick dailyRewardUI/closeButton\nwait 2\nclick shopButton\nwait 1");
         Assert.Contains("OpenURL http://games.example/facebook", play.Run("click facebookButton\nwait 5"));
         Assert.Equal(2, gc.Data.unlockedSkins[0].Count);
+        play.Run("click skinPopupUI/useButton\nwait 1");
+        Assert.Equal(gc.Data.unlockedSkins[0].ids[1], gc.CurrentSkinData.id);
         Assert.DoesNotContain("Sound: Roll", play.Run("click facebookButton\nwait 5"));
         Assert.Contains("OpenURL http://games.example/instagram", play.Run("click instagramButton\nwait 5"));
         Assert.Equal(3, gc.Data.unlockedSkins[0].Count);
+        play.Run("click skinPopupUI/useButton\nwait 1");
+        Assert.Equal(gc.Data.unlockedSkins[0].ids[2], gc.CurrentSkinData.id);
         Assert.True(gc.Data.facebookRewarded && gc.Data.instaRewarded);
         var sdk = play.Run("key D\ngui Show Leaderboard\ngui Share Screenshot.");
         Assert.Contains("SDK: Android_ShowLeaderboards LEADERBOARD_BESTSCORE_ID", sdk);
-        Assert.Contains("SDK: Android_ShareCircle Share ScreenShot!", sdk);
+        Assert.Contains("SDK: Android_ShareCircle " + Path.Combine(play.SaveFolder, "ScreenShot.png"), sdk);
+        Assert.True(File.Exists(Path.Combine(play.SaveFolder, "ScreenShot.png")));
         Assert.Empty(play.Game.Errors);
     }
 

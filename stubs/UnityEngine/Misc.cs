@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine): Time, Input, Screen, Application, Debug, Resources, renderers and assets, IMGUI, attributes, enums.
+// Stand-in for UnityEngine (Unity engine): Time, Input, Screen, Application, ScreenCapture, Debug, Resources, renderers and assets, IMGUI, attributes, enums.
 using System;
 using System.Collections.Generic;
 
@@ -87,6 +87,13 @@ namespace UnityEngine
             systemLanguage = SystemLanguage.English;
             internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         }
+    }
+
+    // No renderer: a capture is a blank 1x1 PNG, written (as on Android) under persistentDataPath.
+    public static class ScreenCapture
+    {
+        public static void CaptureScreenshot(string filename) => System.IO.File.WriteAllBytes(System.IO.Path.Combine(Application.persistentDataPath, filename),
+            Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4//8/AAX+Av4N70a4AAAAAElFTkSuQmCC"));
     }
 
     public static class Debug

@@ -23,6 +23,7 @@ public class DoStartNormalMode : CoroutineCommand
 	{
 		GameController.Instance.ui.playUI.Reset ();
 		GameController.Instance.ui.playUI.Show ();
+		GameController.Instance.ui.coinUI.Show ();
 		PutSnake (level);
 		GameController.Instance.currentState = GameState.Ready;
 		GameController.Instance.ui.playUI.StartCount ();

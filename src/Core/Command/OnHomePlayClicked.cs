@@ -15,6 +15,7 @@ public class OnHomePlayClicked : CoroutineCommand
 		yield return new WaitForSeconds (0.3f);
 		GameController.Instance.ui.homeUI.Alpha = 0;
 
+		Messenger.Broadcast ("DoReset");
 		Messenger.Broadcast ("DoStartNormalMode");
 	}
 }

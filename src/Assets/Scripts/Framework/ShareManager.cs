@@ -4,6 +4,7 @@ public class ShareManager : MonoBehaviour
 {
     public void ShareScreenShot(string text)
     {
-        UnityHelper.Unity_ShareCircle(text);
+        ScreenCapture.CaptureScreenshot("ScreenShot.png");
+        UnityHelper.Unity_ShareCircle(Application.persistentDataPath + "/ScreenShot.png");
     }
 }

@@ -59,11 +59,12 @@ public class ShopUI : UIComponent
     }
     public void UnlockFacebook(SkinData skinData)
     {
+        shopCategoryHolder.GetShopCategory(0).UnlockSkin(skinData);
     }
 
     public void UnlockInstagram(SkinData skinData)
     {
-
+        shopCategoryHolder.GetShopCategory(0).UnlockSkin(skinData);
     }
 
     public void UnlockSnakePack(int index)
