@@ -15,6 +15,7 @@ public class Play
             // a new player: the SDK answers as it does by default and the clock is the device's own
             Stubs.Android.U3dPlugin.ResetSwitches();
             UnbiasedTime.ResetOffset();
+            UnityEngine.Engine.Seed = 12345; // the same course each time
         }
         SaveFolder = saveFolder ?? Path.Combine(Path.GetTempPath(), "snake-test-" + Guid.NewGuid().ToString("N"));
         Game = Game.Launch(SaveFolder);

@@ -135,6 +135,28 @@ public class RoundTest
     }
 
     [Fact]
+    public void ASnakeSentBackIntoASideWallItTouchesStaysInTheField()
+    {
+        var play = Start();
+        var gc = play.Game.Scene.gc;
+        var snake = gc.PrimarySnake;
+        var body = snake.GetComponent<Rigidbody2D>();
+        Drop(gc, Item.ItemType.Fever);
+        play.Run("wait 1.5");
+        // the bar, dragged a little to the left, sends the snake up to the right wall
+        for (int i = 0; i < 300 && snake.Velocity.y > 0; i++) play.Run("wait 0.02");
+        play.Run($"press playUI/touchListener 540 900\nmove {540 - Px(0.6f)} 900\nrelease");
+        Vector2 next = snake.transform.position;
+        for (int i = 0; i < 300 && next.x < 5.15f; i++) { play.Run("wait 0.02"); next = (Vector2)snake.transform.position + body.velocity * 0.02f; }
+        // a block beside the wall, met in the same step: its hit (fever) aims the snake back into the wall
+        gc.blockHolder.blocks.First().transform.position = new Vector3(4.56f, next.y + 0.9f, 0);
+        float right = 0;
+        for (int i = 0; i < 50; i++) { play.Run("wait 0.02"); right = Math.Max(right, snake.transform.position.x); }
+        Assert.True(right < 5.2f);
+        Assert.Empty(play.Game.Errors);
+    }
+
+    [Fact]
     public void SnakeOfLevelNHitsABlockNTimes()
     {
         var play = Start("wait 1");

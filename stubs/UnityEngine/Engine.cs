@@ -14,6 +14,8 @@ namespace UnityEngine
     {
         public static TextWriter Out = Console.Out;
         public static bool QuitRequested { get; private set; }
+        // Each launch seeds Random from the clock, as Unity does; only a test's own call fixes the course.
+        public static int? Seed;
 
         internal static Dictionary<int, Object> byId = new Dictionary<int, Object>();
         internal static List<GameObject> objects = new List<GameObject>();
@@ -42,7 +44,7 @@ namespace UnityEngine
             AudioListener.volume = 1f; AudioListener.pause = false;
             Directory.CreateDirectory(persistentDataPath);
             PlayerPrefs.Load();
-            Random.InitState(12345);
+            Random.InitState(Seed ?? Environment.TickCount);
             DG.Tweening.DOTween.KillAll();
         }
 

@@ -73,7 +73,7 @@ namespace UnityEngine
             foreach (var go in Engine.objects)
                 if (go.activeInHierarchy) foreach (var c in go.components) if (c is Collider2D col && col.enabled && !c.destroyed) cols.Add(col);
             var now = new HashSet<(Collider2D, Collider2D)>();
-            var enters = new List<(Collider2D, Collider2D)>();
+            var pairs = new List<(Collider2D, Collider2D)>();
             for (int i = 0; i < cols.Count; i++)
                 for (int j = i + 1; j < cols.Count; j++)
                 {
@@ -83,14 +83,18 @@ namespace UnityEngine
                     Vector2 d = b.Center - a.Center, h = a.Half + b.Half;
                     if (Mathf.Abs(d.x) >= h.x || Mathf.Abs(d.y) >= h.y) continue;
                     now.Add((a, b));
-                    if (!touching.Contains((a, b))) enters.Add((a, b));
+                    pairs.Add((a, b));
                 }
+            var was = touching;
             touching = now;
-            foreach (var (a, b) in enters)
+            // a pair still touching from the step before is kept apart too, but sends no new message
+            foreach (var (a, b) in pairs)
             {
+                bool enter = !was.Contains((a, b));
                 if (!a || !b || !a.gameObject.activeInHierarchy || !b.gameObject.activeInHierarchy) continue;
                 if (a.isTrigger || b.isTrigger)
                 {
+                    if (!enter) continue;
                     Tell(a, "OnTriggerEnter2D", b);
                     Tell(b, "OnTriggerEnter2D", a);
                     continue;
@@ -98,6 +102,7 @@ namespace UnityEngine
                 Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
                 Vector2 d = b.Center - a.Center, h = a.Half + b.Half;
                 Vector2 pen = new Vector2(h.x - Mathf.Abs(d.x), h.y - Mathf.Abs(d.y));
+                if (!enter && (pen.x <= 0 || pen.y <= 0)) continue;
                 bool xAxis = pen.x < pen.y;
                 Vector2 n = xAxis ? new Vector2(Mathf.Sign(d.x), 0) : new Vector2(0, Mathf.Sign(d.y)); // from a towards b
                 Vector2 point = new Vector2(
@@ -107,6 +112,7 @@ namespace UnityEngine
                 float share = ma && mb ? 0.5f : 1f, depth = xAxis ? pen.x : pen.y;
                 if (ma) Bounce(ra, -n, depth * share, xAxis);
                 if (mb) Bounce(rb, n, depth * share, xAxis);
+                if (!enter) continue;
                 Tell(a, "OnCollisionEnter2D", new Collision2D { collider = b, rigidbody = rb, contacts = new[] { new ContactPoint2D { point = point } } });
                 Tell(b, "OnCollisionEnter2D", new Collision2D { collider = a, rigidbody = ra, contacts = new[] { new ContactPoint2D { point = point } } });
             }
