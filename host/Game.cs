@@ -83,11 +83,6 @@ public class Game
                 if (field == null) { Out.WriteLine(line + ": no InputField " + Arg(1)); break; }
                 var text = line.Substring(line.IndexOf(Arg(1), 5) + Arg(1).Length).Trim();
                 field.text = text;
-                foreach (var name in new[] { "onValueChanged", "onEndEdit" })
-                {
-                    var ev = (object)field.GetType().GetField(name)?.GetValue(field) ?? field.GetType().GetProperty(name)?.GetValue(field);
-                    ev?.GetType().GetMethod("Invoke", new[] { typeof(string) })?.Invoke(ev, new object[] { text });
-                }
                 UnityEngine.Engine.Step();
                 break;
             }

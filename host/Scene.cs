@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Collections;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -82,7 +81,6 @@ public class Scene
             foreach (var f in Fields(gc.GetType()).Where(f => f.FieldType == typeof(GameObject) && f.Name.ToLower().Contains(name) && f.GetValue(gc) == null))
                 f.SetValue(gc, prefab);
         }
-        foreach (var f in Fields(gc.GetType()).Where(f => f.FieldType == typeof(Snake))) f.SetValue(gc, snake.GetComponent<Snake>());
         // layers: shots (8) hit blocks but pass through snakes (9) and each other; snakes pass through each other
         Physics2D.IgnoreLayerCollision(8, 9);
         Physics2D.IgnoreLayerCollision(8, 8);
@@ -259,7 +257,7 @@ public class Scene
         foreach (var f in Fields(o.GetType()))
         {
             var cur = f.GetValue(o);
-            if (!IsEmpty(cur) && !(cur is IList l && l.Count == 0 && f.Name == "barItems")) continue;
+            if (!IsEmpty(cur)) continue;
             if (typeof(Component).IsAssignableFrom(f.FieldType) && (f.FieldType.IsInstanceOfType(owner) || depth > MaxDepth)) continue;
             var v = Make(f.FieldType, f.Name, owner, depth);
             if (v != null) f.SetValue(o, v);
@@ -313,14 +311,10 @@ public class Scene
         var len = name switch { "rewardItems" or "coins" => 5, "quickItemTypes" or "useItems" or "tierObjectSets" => 4, "barItems" => data.bars.Length, _ => 1 };
         if (t.IsArray || (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)))
         {
-            var e = t.IsArray ? t.GetElementType() : t.GetGenericArguments()[0];
-            if (!t.IsArray && name != "barItems") return Activator.CreateInstance(t);
-            IList list = t.IsArray ? Array.CreateInstance(e, len) : (IList)Activator.CreateInstance(t);
-            for (int i = 0; i < len; i++)
-            {
-                var item = Make(e, name + i, owner, depth + 1);
-                if (t.IsArray) list[i] = item; else list.Add(item);
-            }
+            if (!t.IsArray) return Activator.CreateInstance(t);
+            var e = t.GetElementType();
+            var list = Array.CreateInstance(e, len);
+            for (int i = 0; i < len; i++) list.SetValue(Make(e, name + i, owner, depth + 1), i);
             return list;
         }
         if (t.IsClass && t != typeof(string) && t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(Type.EmptyTypes) != null)

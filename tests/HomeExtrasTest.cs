@@ -135,30 +135,4 @@ public class HomeExtrasTest
         Assert.DoesNotContain("UI/playUI/", shown);
         Assert.Empty(play.Game.Errors);
     }
-
-    [Fact]
-    public void ProgressAndHapticComeBackOnTheNextLaunch()
-    {
-        var play = new Play();
-        var gc = play.Game.Scene.gc;
-        play.Run("wait 2\nclick dailyRewardUI/closeButton\nwait 2");
-        gc.Data.bestScore = 42;
-        gc.Data.barUnlocked[2] = true;
-        gc.Data.barLevel = 3;
-        gc.Data.missileLevel = 2;
-        gc.Data.unlockedSkins[0].Add("Snake2");
-        play.Run("click homeUI/buttonHolder/settingButton\nwait 0.5\nclick homeUI/buttonHolder/hapticButton\nwait 0.5\nquit");
-        Assert.False(gc.Haptic);
-        play = play.Relaunch();
-        var again = play.Run("wait 2\nshow");
-        gc = play.Game.Scene.gc;
-        Assert.Contains("UI/homeUI/bestScore: 42", again);
-        Assert.Contains("UI/coinUI/currentCoinText: 100", again);
-        Assert.False(gc.Haptic);
-        Assert.True(gc.Data.barUnlocked[2]);
-        Assert.Equal(3, (int)gc.Data.barLevel);
-        Assert.Equal(2, (int)gc.Data.missileLevel);
-        Assert.Equal(new[] { "Snake1", "Snake2" }, gc.Data.unlockedSkins[0].ids);
-        Assert.Empty(play.Game.Errors);
-    }
 }

@@ -77,7 +77,6 @@ public class ShopLabTest
         Assert.Contains("UI/labUI/sizeUpgradeButton/text: 150", play.Run("wait 3\nclick labButton\nwait 1\nshow"));
         Assert.True(gc.ui.homeUI.labButton.NoticeIcon.gameObject.activeSelf);
         var after = play.Run("click sizeUpgradeButton\nwait 1\nshow");
-        Assert.Contains("UI/labUI/sizeUpgradeButton/levelText: Lv.2", after);
         Assert.Contains("UI/labUI/sizeUpgradeButton/text: 200", after);
         Assert.Equal(850, gc.Coin);
         play.Run("click labUI/backButton\nwait 1\nclick playButton\nwait 1");

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public delegate void AndroidJavaRunnable();
 
-    public class AndroidJavaObject : IDisposable
+    public class AndroidJavaObject
     {
         static readonly Dictionary<string, Type> classes = new Dictionary<string, Type>
         {
@@ -37,7 +37,6 @@ namespace UnityEngine
         public void CallStatic(string methodName, params object[] args) => Invoke(true, methodName, args);
         public T CallStatic<T>(string methodName, params object[] args) => As<T>(Invoke(true, methodName, args));
         public T GetStatic<T>(string fieldName) => As<T>(Field(true, fieldName));
-        public void Dispose() => instance = null;
 
         static object[] Unwrap(object[] args) => (args ?? Array.Empty<object>()).Select(a => a is AndroidJavaObject j ? j.instance : a).ToArray();
 

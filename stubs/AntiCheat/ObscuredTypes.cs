@@ -96,7 +96,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
     // Strings kept in PlayerPrefs under their key, XORed with the crypto key and the key name, as base64.
     public static class ObscuredPrefs
     {
-        public static string CryptoKey = "e806f6";
+        const string CryptoKey = "e806f6";
 
         public static bool HasKey(string key) => PlayerPrefs.HasKey(key);
         public static void SetString(string key, string value) =>

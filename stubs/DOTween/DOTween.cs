@@ -19,9 +19,9 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    public enum Ease { Linear = 1, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic, InExpo, OutExpo, InOutExpo, InBack, OutBack, InOutBack, InElastic, OutElastic, InBounce, OutBounce }
-    public enum LoopType { Restart, Yoyo, Incremental }
-    public enum RotateMode { Fast, WorldAxisAdd = 2, LocalAxisAdd }
+    public enum Ease { Linear = 1, InSine, OutSine, InOutSine, OutQuad, OutExpo, InBack, OutBack, OutElastic }
+    public enum LoopType { Restart, Yoyo }
+    public enum RotateMode { Fast, LocalAxisAdd }
 
     public abstract class Tween
     {
@@ -64,39 +64,19 @@ namespace DG.Tweening
 
         internal static float Evaluate(Ease ease, float t)
         {
-            const float c1 = 1.70158f, c2 = c1 * 1.525f, c3 = c1 + 1, c4 = 2 * MathF.PI / 3;
+            const float c1 = 1.70158f, c3 = c1 + 1, c4 = 2 * MathF.PI / 3;
             switch (ease)
             {
                 case Ease.Linear: return t;
                 case Ease.InSine: return 1 - MathF.Cos(t * MathF.PI / 2);
                 case Ease.OutSine: return MathF.Sin(t * MathF.PI / 2);
                 case Ease.InOutSine: return -(MathF.Cos(MathF.PI * t) - 1) / 2;
-                case Ease.InQuad: return t * t;
-                case Ease.InOutQuad: return t < 0.5f ? 2 * t * t : 1 - MathF.Pow(-2 * t + 2, 2) / 2;
-                case Ease.InCubic: return t * t * t;
-                case Ease.OutCubic: return 1 - MathF.Pow(1 - t, 3);
-                case Ease.InOutCubic: return t < 0.5f ? 4 * t * t * t : 1 - MathF.Pow(-2 * t + 2, 3) / 2;
-                case Ease.InExpo: return t == 0 ? 0 : MathF.Pow(2, 10 * t - 10);
                 case Ease.OutExpo: return t == 1 ? 1 : 1 - MathF.Pow(2, -10 * t);
-                case Ease.InOutExpo: return t == 0 || t == 1 ? t : t < 0.5f ? MathF.Pow(2, 20 * t - 10) / 2 : (2 - MathF.Pow(2, -20 * t + 10)) / 2;
                 case Ease.InBack: return c3 * t * t * t - c1 * t * t;
                 case Ease.OutBack: return 1 + c3 * MathF.Pow(t - 1, 3) + c1 * MathF.Pow(t - 1, 2);
-                case Ease.InOutBack: return t < 0.5f ? MathF.Pow(2 * t, 2) * ((c2 + 1) * 2 * t - c2) / 2 : (MathF.Pow(2 * t - 2, 2) * ((c2 + 1) * (t * 2 - 2) + c2) + 2) / 2;
-                case Ease.InElastic: return t == 0 || t == 1 ? t : -MathF.Pow(2, 10 * t - 10) * MathF.Sin((t * 10 - 10.75f) * c4);
                 case Ease.OutElastic: return t == 0 || t == 1 ? t : MathF.Pow(2, -10 * t) * MathF.Sin((t * 10 - 0.75f) * c4) + 1;
-                case Ease.InBounce: return 1 - Bounce(1 - t);
-                case Ease.OutBounce: return Bounce(t);
                 default: return 1 - (1 - t) * (1 - t); // OutQuad, DOTween's default
             }
-        }
-
-        static float Bounce(float t)
-        {
-            const float n = 7.5625f, d = 2.75f;
-            if (t < 1 / d) return n * t * t;
-            if (t < 2 / d) return n * (t -= 1.5f / d) * t + 0.75f;
-            if (t < 2.5f / d) return n * (t -= 2.25f / d) * t + 0.9375f;
-            return n * (t -= 2.625f / d) * t + 0.984375f;
         }
     }
 
@@ -128,12 +108,12 @@ namespace DG.Tweening
             if (adjustEnd != null) end = adjustEnd(start, end);
         }
 
-        // t is the position inside loop number `loop`, 0..1; Yoyo plays odd loops backwards, Incremental adds a change per loop.
+        // t is the position inside loop number `loop`, 0..1; Yoyo plays odd loops backwards.
         internal override void Goto(int loop, float t)
         {
             bool back = loopType == LoopType.Yoyo && loop % 2 == 1;
             float e = Evaluate(ease, back ? 1 - t : t);
-            setter(lerp(start, end, loopType == LoopType.Incremental ? loop + e : e));
+            setter(lerp(start, end, e));
         }
     }
 
@@ -179,21 +159,19 @@ namespace DG.Tweening
 
         internal static Tweener Add(Tweener t) { tweens.Add(t); return t; }
 
-        internal static Tweener Float(object target, DOGetter<float> g, DOSetter<float> s, float end, float duration, bool snap = false) =>
-            Add(new Tweener<float>(target, g, s, end, duration, (a, b, t) => snap ? MathF.Round(a + (b - a) * t) : a + (b - a) * t, (a, b) => a + b));
+        internal static Tweener Float(object target, DOGetter<float> g, DOSetter<float> s, float end, float duration) =>
+            Add(new Tweener<float>(target, g, s, end, duration, (a, b, t) => a + (b - a) * t, (a, b) => a + b));
 
         internal static Tweener ColorTo(object target, DOGetter<Color> g, DOSetter<Color> s, Color end, float duration) =>
             Add(new Tweener<Color>(target, g, s, end, duration,
                 (a, b, t) => new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t),
                 (a, b) => new Color(a.r + b.r, a.g + b.g, a.b + b.b, a.a + b.a)));
 
-        internal static Tweener Vec2(object target, DOGetter<Vector2> g, DOSetter<Vector2> s, Vector2 end, float duration, bool snap = false) =>
-            Add(new Tweener<Vector2>(target, g, s, end, duration, (a, b, t) => Snap(a + (b - a) * t, snap), (a, b) => a + b));
+        internal static Tweener Vec2(object target, DOGetter<Vector2> g, DOSetter<Vector2> s, Vector2 end, float duration) =>
+            Add(new Tweener<Vector2>(target, g, s, end, duration, (a, b, t) => a + (b - a) * t, (a, b) => a + b));
 
-        internal static Tweener Vec3(object target, DOGetter<Vector3> g, DOSetter<Vector3> s, Vector3 end, float duration, bool snap = false) =>
-            Add(new Tweener<Vector3>(target, g, s, end, duration, (a, b, t) => Snap(a + (b - a) * t, snap), (a, b) => a + b));
-
-        static Vector3 Snap(Vector3 v, bool snap) => snap ? new Vector3(MathF.Round(v.x), MathF.Round(v.y), MathF.Round(v.z)) : v;
+        internal static Tweener Vec3(object target, DOGetter<Vector3> g, DOSetter<Vector3> s, Vector3 end, float duration) =>
+            Add(new Tweener<Vector3>(target, g, s, end, duration, (a, b, t) => a + (b - a) * t, (a, b) => a + b));
     }
 
     public static class TweenSettingsExtensions
@@ -201,10 +179,10 @@ namespace DG.Tweening
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
         public static T SetLoops<T>(this T t, int loops, LoopType loopType = LoopType.Restart) where T : Tween { t.loops = loops < 0 ? -1 : Math.Max(loops, 1); t.loopType = loopType; return t; }
         public static T SetDelay<T>(this T t, float delay) where T : Tween { t.delay = delay; return t; }
-        public static T SetRelative<T>(this T t, bool isRelative = true) where T : Tween { t.relative = isRelative; return t; }
+        public static T SetRelative<T>(this T t) where T : Tween { t.relative = true; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
         // From: the tween goes from the given value to the current one.
-        public static T From<T>(this T t, bool isRelative = false) where T : Tweener { t.isFrom = true; t.relative |= isRelative; return t; }
+        public static T From<T>(this T t) where T : Tweener { t.isFrom = true; return t; }
     }
 
     public static class TweenExtensions

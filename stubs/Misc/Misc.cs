@@ -1,6 +1,5 @@
 // Stand-in for EZObjectPools, BetterStreamingAssets and UnbiasedTime (small Unity plugins): the pool namespace, Initialize, the device clock.
 using System;
-using System.IO;
 namespace EZObjectPools
 {
     // An object that belongs to a pool (the game names the namespace only).
@@ -9,8 +8,7 @@ namespace EZObjectPools
 
 public static class BetterStreamingAssets
 {
-    public static string Root { get; private set; }
-    public static void Initialize() => Root = Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
+    public static void Initialize() { }
 }
 
 // The device clock: it runs with the engine's frames (game time, not the wall clock) from the process start, and the

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine): MonoBehaviour (coroutines, Invoke), yield instructions, ScriptableObject.
+// Stand-in for UnityEngine (Unity engine): MonoBehaviour (coroutines, InvokeRepeating), yield instructions, ScriptableObject.
 using System;
 using System.Collections.Generic;
 using System.Collections;

@@ -209,7 +209,6 @@ namespace UnityEngine
         static bool Ready(Coroutine co) => co.wait switch
         {
             WaitForSeconds _ => Time.time >= co.resumeAt - 1e-5f,
-            Coroutine other => other.done,
             _ => true,
         };
 
@@ -229,7 +228,7 @@ namespace UnityEngine
             {
                 if (!i.owner) { invokes.Remove(i); continue; }
                 if (Time.time < i.at - 1e-5f) continue;
-                if (i.repeat < 0) invokes.Remove(i); else i.at += i.repeat;
+                i.at += i.repeat;
                 Send(i.owner, i.method);
             }
         }

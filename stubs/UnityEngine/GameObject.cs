@@ -70,8 +70,7 @@ namespace UnityEngine
         {
             if (typeof(Transform).IsAssignableFrom(t)) return t == typeof(RectTransform) ? UseRect() : tr;
             foreach (RequireComponent rc in t.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var need in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    if (need != null && GetComponent(need) == null) AddComponent(need);
+                if (GetComponent(rc.m_Type0) == null) AddComponent(rc.m_Type0);
             var c = AddRaw(t);
             if (c is MonoBehaviour m && !building) Engine.Refresh(m);
             return c;

@@ -118,16 +118,11 @@ namespace UnityEngine
         public static Object Load(string path) => assets.TryGetValue(path, out var o) ? o : null;
     }
 
-    public class Texture : Object
-    {
-        public int width { get; protected set; }
-        public int height { get; protected set; }
-    }
+    public class Texture : Object { }
     public class Texture2D : Texture
     {
-        Color[] pixels;
-        public Texture2D(int width, int height) { this.width = width; this.height = height; pixels = new Color[width * height]; }
-        public void SetPixel(int x, int y, Color c) => pixels[y * width + x] = c;
+        public Texture2D(int width, int height) { }
+        public void SetPixel(int x, int y, Color c) { }
         public void Apply() { }
     }
 
@@ -135,8 +130,7 @@ namespace UnityEngine
     {
         [SerializeField] Rect r = new Rect(0, 0, 100, 100);
         public Rect rect => r;
-        public Texture2D texture { get; private set; }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, r = rect };
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { r = rect };
     }
 
     public class Material : Object
@@ -181,8 +175,7 @@ namespace UnityEngine
 
     public static class QualitySettings
     {
-        public static int level { get; private set; }
-        public static void SetQualityLevel(int index) => level = index;
+        public static void SetQualityLevel(int index) { }
     }
 
     public static class AudioListener
@@ -220,16 +213,16 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-    public class HeaderAttribute : Attribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
+    public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
     [AttributeUsage(AttributeTargets.Field)]
-    public class RangeAttribute : Attribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
+    public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
     [AttributeUsage(AttributeTargets.Field)] public class MultilineAttribute : Attribute { public MultilineAttribute() { } }
     [AttributeUsage(AttributeTargets.Class)]
     public class CreateAssetMenuAttribute : Attribute { public string fileName { get; set; } public string menuName { get; set; } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class RequireComponent : Attribute
     {
-        public Type m_Type0, m_Type1, m_Type2;
+        public Type m_Type0;
         public RequireComponent(Type t) { m_Type0 = t; }
     }
     [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }

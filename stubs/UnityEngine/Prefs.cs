@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public static class PlayerPrefs
     {
-        // value text prefixed by its kind: "i:", "f:" or "s:"
+        // value text prefixed by its kind, "s:" (strings are all the game keeps)
         static Dictionary<string, string> values = new Dictionary<string, string>();
         static string File => Application.persistentDataPath == null ? null : Path.Combine(Application.persistentDataPath, "playerprefs.json");
 

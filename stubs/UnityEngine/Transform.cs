@@ -18,13 +18,8 @@ namespace UnityEngine
         public Vector3 localScale { get => localScl; set => localScl = value; }
         public Vector3 localEulerAngles { get => localEuler; set => localEuler = new Vector3(Wrap(value.x), Wrap(value.y), Wrap(value.z)); }
         static float Wrap(float a) { a %= 360f; return a < 0 ? a + 360f : a; }
-        public Quaternion localRotation { get => Quaternion.Euler(localEuler); set => localEulerAngles = value.eulerAngles; }
-        public Quaternion rotation
-        {
-            get => parentT == null ? localRotation : parentT.rotation * localRotation;
-            set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
-        }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+        // The game turns only about z, so world angles are the parents' angles added up.
+        public Vector3 eulerAngles { get => parentT == null ? localEuler : parentT.eulerAngles + localEuler; set => localEulerAngles = parentT == null ? value : value - parentT.eulerAngles; }
         public Vector3 lossyScale => parentT == null ? localScl : Vector3.Scale(parentT.lossyScale, localScl);
 
         // Rotation is left out of position math: world = parent's world + parent's scale * local.
@@ -42,13 +37,12 @@ namespace UnityEngine
         public Transform parent { get => parentT; set => SetParent(value, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
-            Vector3 pos = position, scl = lossyScale;
-            Quaternion rot = rotation;
+            Vector3 pos = position, scl = lossyScale, rot = eulerAngles;
             SetParentRaw(p);
             if (worldPositionStays)
             {
                 position = pos;
-                rotation = rot;
+                eulerAngles = rot;
                 if (p != null)
                 {
                     var s = p.lossyScale;

@@ -30,7 +30,6 @@ namespace UnityEngine
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
 
     [Serializable]
     public class UnityEvent
@@ -38,13 +37,6 @@ namespace UnityEngine.Events
         [NonSerialized] List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) => calls.Add(call);
         public void Invoke() { foreach (var c in calls.ToArray()) c(); }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0>
-    {
-        [NonSerialized] List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
-        public void Invoke(T0 arg) { foreach (var c in calls.ToArray()) c(arg); }
     }
 }
 
@@ -111,10 +103,7 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
-        public class SubmitEvent : UnityEvent<string> { }
-        string value = "";
-        public string text { get => value; set { this.value = value ?? ""; onValueChanged.Invoke(this.value); } }
-        public SubmitEvent onValueChanged { get; set; } = new SubmitEvent();
+        public string text { get; set; } = "";
     }
 
     public struct UIVertex

@@ -10,7 +10,6 @@ public class DoContinueGame : MonoBehaviour
 	void Execute ()
 	{
 		GameController.Instance.adsManager.OnAdsSucceed = () => {
-			GameController.Instance.hasWatched = true;
 			GoOn ();
 		};
 		GameController.Instance.adsManager.OnAdsFailed = () => {

@@ -9,10 +9,4 @@ public class BarSelector : MonoBehaviour
         for (int i = 0; i < barItems.Length; i++)
             barItems[i].index = i;
     }
-
-    public void Refresh()
-    {
-        foreach (BarItem barItem in barItems)
-            barItem.Refresh();
-    }
 }

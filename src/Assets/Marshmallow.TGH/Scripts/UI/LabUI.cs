@@ -78,6 +78,5 @@ public class LabUI : UIComponent
     {
         sizeUpgradeButton.Setup(GameController.Instance.Data.barLevel, Price(true));
         missileUpgradeButton.Setup(GameController.Instance.Data.missileLevel, Price(false));
-        barSelector.Refresh();
     }
 }

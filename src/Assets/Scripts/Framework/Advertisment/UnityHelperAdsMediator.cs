@@ -6,28 +6,6 @@ public class UnityHelperAdsMediator : AdsMediator
     public override event EventHandler OnAdsSucceed;
     public override event EventHandler OnAdsFailed;
 
-    void Start()
-    {
-        UnityHelper.OnAdsSucceed += AdsSucceed;
-        UnityHelper.OnAdsFailed += AdsFailed;
-    }
-
-    void OnDestroy()
-    {
-        UnityHelper.OnAdsSucceed -= AdsSucceed;
-        UnityHelper.OnAdsFailed -= AdsFailed;
-    }
-
-    void AdsSucceed()
-    {
-        if (OnAdsSucceed != null) OnAdsSucceed(this, EventArgs.Empty);
-    }
-
-    void AdsFailed()
-    {
-        if (OnAdsFailed != null) OnAdsFailed(this, EventArgs.Empty);
-    }
-
     public override void Initialize() { UnityHelper.Unity_GetVideoAD(); }
     public override void ShowVideo() { UnityHelper.Unity_PlayVideoAD(AdsManager.VideoType.adsVideo); }
     public override void ShowRewardedVideo() { UnityHelper.Unity_PlayVideoAD(AdsManager.VideoType.adsVideo); }
