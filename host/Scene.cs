@@ -115,7 +115,7 @@ public class Scene
                 var coins = new[] { sp.coinButton0, sp.coinButton1, sp.coinButton2, sp.coinButton3 };
                 for (int i = 0; i < 4; i++) coins[i].productData = Product("snakebs_coin_" + (i + 1));
             }
-            if (c is BarItem bi && bi.name.StartsWith("barItems")) { bi.index = int.Parse(bi.name.Substring(8)); bi.barData = data.bars[bi.index]; }
+            if (c is BarItem bi && bi.name.StartsWith("barItems")) { bi.index = int.Parse(bi.name.Substring(8)); bi.barData = data.bars[bi.index]; bi.outline.SetActive(false); }
             if (c is SkinItem si) si.specialLock.gameObject.SetActive(false); // ShopCategory shows it on the special page only
             // the gift button starts hidden (HomeUI shows its own); its video button sits beside it, outside its disabled group
             if (c is FreeGiftButton fg)

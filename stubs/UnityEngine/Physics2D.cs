@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 namespace UnityEngine
 {
-    public enum RigidbodyType2D { Dynamic, Static = 2 }
-
     [Flags]
     public enum RigidbodyConstraints2D { None = 0, FreezePosition = 3 }
 
@@ -12,8 +10,6 @@ namespace UnityEngine
     {
         public Vector2 velocity { get; set; }
         public float gravityScale { get; set; } = 1f;
-        public RigidbodyType2D bodyType { get; set; }
-        public bool simulated { get; set; } = true;
         public RigidbodyConstraints2D constraints { get; set; }
         internal bool Frozen(int axis) => ((int)constraints & (axis == 0 ? 1 : 2)) != 0;
     }
@@ -21,10 +17,9 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public bool isTrigger { get; set; }
-        public Vector2 offset { get; set; }
         public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
         internal virtual Vector2 Size => Vector2.zero;
-        internal Vector2 Center => (Vector2)transform.position + (Vector2)Vector3.Scale(transform.lossyScale, offset);
+        internal Vector2 Center => transform.position;
         internal Vector2 Half { get { var s = transform.lossyScale; return new Vector2(Mathf.Abs(Size.x * s.x), Mathf.Abs(Size.y * s.y)) / 2f; } }
     }
 
@@ -49,7 +44,7 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        public static Vector2 gravity { get; set; } = new Vector2(0, -9.81f);
+        static readonly Vector2 gravity = new Vector2(0, -9.81f);
         internal static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
         // The layer collision matrix (Unity's project settings): colliders of these layers pass through each other.
@@ -60,9 +55,8 @@ namespace UnityEngine
             foreach (var go in Engine.objects.ToArray())
             {
                 var rb = go.GetComponent<Rigidbody2D>();
-                if (rb == null || !go.activeInHierarchy || !rb.simulated || rb.bodyType == RigidbodyType2D.Static) continue;
-                var v = rb.velocity;
-                if (rb.bodyType == RigidbodyType2D.Dynamic) v += gravity * rb.gravityScale * dt;
+                if (rb == null || !go.activeInHierarchy) continue;
+                var v = rb.velocity + gravity * rb.gravityScale * dt;
                 if (rb.Frozen(0)) v.x = 0;
                 if (rb.Frozen(1)) v.y = 0;
                 rb.velocity = v;
@@ -118,7 +112,7 @@ namespace UnityEngine
             }
         }
 
-        static bool Moves(Rigidbody2D rb, bool xAxis) => rb != null && rb.bodyType == RigidbodyType2D.Dynamic && !rb.Frozen(xAxis ? 0 : 1);
+        static bool Moves(Rigidbody2D rb, bool xAxis) => rb != null && !rb.Frozen(xAxis ? 0 : 1);
 
         // Pushed out along the axis of least penetration; the velocity along it turns back.
         static void Bounce(Rigidbody2D rb, Vector2 outward, float depth, bool xAxis)
