@@ -86,7 +86,7 @@ public class Game
                 UnityEngine.Engine.Step();
                 break;
             }
-            case "gui": UnityEngine.Engine.PressGui(line.Substring(4).Trim()); UnityEngine.Engine.Step(); break;
+            case "gui": UnityEngine.Engine.PressGui(line.Substring(3).Trim()); UnityEngine.Engine.Step(); break;
             case "clock": UnbiasedTime.Advance(double.Parse(Arg(1), CultureInfo.InvariantCulture)); break;
             case "focus": UnityEngine.Engine.Focus(Arg(1) == "on"); UnityEngine.Engine.Step(); break;
             case "quit": UnityEngine.Engine.Quit(); Quitted = true; break;
@@ -144,6 +144,8 @@ public class Game
     }
 
     // Unity reloads the scripts' statics at each start; one process here may launch several times.
+    // A field's first value (its initializer's, read before the first launch) comes back where the initializer can't be run again.
+    static readonly Dictionary<FieldInfo, object> firstValues = new Dictionary<FieldInfo, object>();
     static void ResetStatics(Assembly asm)
     {
         foreach (var t in asm.GetTypes().Where(t => !t.ContainsGenericParameters))
@@ -151,10 +153,11 @@ public class Game
             var fields = t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Where(f => !f.IsLiteral).ToList();
             foreach (var f in fields)
             {
+                if (!firstValues.ContainsKey(f)) firstValues[f] = f.GetValue(null);
                 if (f.IsInitOnly && f.GetValue(null) is System.Collections.IDictionary d) d.Clear();
                 else if (f.IsInitOnly && f.GetValue(null) is System.Collections.IList l && !l.IsFixedSize) l.Clear();
                 else if (f.IsInitOnly) continue;
-                else f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+                else f.SetValue(null, firstValues[f]);
             }
             if (t.TypeInitializer == null || fields.Any(f => f.IsInitOnly)) continue;
             var init = new DynamicMethod("init", null, Type.EmptyTypes, t.Module, true);

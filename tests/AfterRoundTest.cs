@@ -8,7 +8,7 @@ public class AfterRoundTest
     static Play Start()
     {
         var play = new Play();
-        play.Run("wait 2\nclick dailyRewardUI/closeButton\nwait 1\nclick newGiftBagUI/closeBtn\nwait 1\nclick playButton\nwait 4");
+        play.Run("wait 2\nclick dailyRewardUI/closeButton\nwait 2\nclick playButton\nwait 4");
         return play;
     }
 
@@ -84,7 +84,7 @@ public class AfterRoundTest
     {
         var play = new Play();
         var gc = play.Game.Scene.gc;
-        play.Run("wait 2\nclick dailyRewardUI/closeButton\nwait 1\nclick newGiftBagUI/closeBtn\nwait 1");
+        play.Run("wait 2\nclick dailyRewardUI/closeButton\nwait 2");
         gc.Data.challengeUnlocked = true;
         var list = play.Run("wait 1\nclick homeUI/challengeButton\nwait 1\nshow");
         Assert.Contains("UI/challengeUI/stageText: 0/10", list);

@@ -27,13 +27,19 @@ public class HomeExtrasTest
         Assert.Empty(play.Game.Errors);
     }
 
-    [Fact]
-    public void FifthDayRollsASkinThatComesBack()
+    // Four days' rewards taken, then the launch of the fifth day
+    static Play FifthDay()
     {
         var play = new Play();
         play.Run(Day);
         for (int d = 1; d < 4; d++) { play = play.Relaunch(); play.Run("clock 25\n" + Day); }
-        play = play.Relaunch();
+        return play.Relaunch();
+    }
+
+    [Fact]
+    public void FifthDayRollsASkinThatComesBack()
+    {
+        var play = FifthDay();
         var rolled = play.Run("clock 25\nwait 6\nquit");
         Assert.Contains("Sound: Roll", rolled);
         Assert.Equal(700, play.Game.Scene.gc.Coin);
@@ -42,6 +48,21 @@ public class HomeExtrasTest
         play = play.Relaunch();
         play.Run("wait 2");
         Assert.Equal(skins, play.Game.Scene.gc.Data.unlockedSkins[0].ids);
+        Assert.Empty(play.Game.Errors);
+    }
+
+    [Fact]
+    public void FifthDayRollWithEveryShopSkinOwnedLeavesTheScreenFree()
+    {
+        var play = FifthDay();
+        var gc = play.Game.Scene.gc;
+        play.Run("clock 25\nwait 0.5");
+        var holder = gc.ui.shopUI.shopCategoryHolder;
+        for (int t = 0; t < 3; t++)
+            foreach (var item in holder.GetShopCategory(t).skinItems) holder.GetShopCategory(t).UnlockSkin(gc.CurrentSkinData);
+        play.Run("wait 6");
+        Assert.Single(gc.Data.unlockedSkins[0].ids);
+        Assert.True(gc.ui.GetComponent<CanvasGroup>().blocksRaycasts);
         Assert.Empty(play.Game.Errors);
     }
 
@@ -77,9 +98,9 @@ public class HomeExtrasTest
         Assert.Equal(100 - gc.balanceData.quickItemPrice, gc.Coin);
         Assert.Contains($"UI/playUI/quickItems/useItems{coin}/itemNumText: 1", bought);
         Assert.Contains($"UI/playUI/quickItems/useItems{ad}/itemNumText: 1", bought);
-        // too few coins: nothing bought
+        // too few coins: nothing bought; and while the game is paused, an item button uses nothing
         gc.Coin = 5;
-        play.Run($"click quickItemTypes{coin}\nwait 0.5");
+        play.Run($"click quickItemTypes{coin}\nwait 0.5\nclick useItems{coin}\nwait 0.5");
         Assert.Equal(1, (int)gc.Data.quickItemNums[coin]);
         play.Run("click quickItemUI/closeButton\nwait 0.5");
         Assert.Equal(GameState.Playing, gc.currentState);
@@ -121,7 +142,7 @@ public class HomeExtrasTest
         Assert.True(gc.Data.facebookRewarded && gc.Data.instaRewarded);
         var sdk = play.Run("key D\ngui Show Leaderboard\ngui Share Screenshot.");
         Assert.Contains("SDK: Android_ShowLeaderboards LEADERBOARD_BESTSCORE_ID", sdk);
-        Assert.Contains("SDK: Android_ShareCircle " + Path.Combine(play.SaveFolder, "ScreenShot.png"), sdk);
+        Assert.Contains("SDK: Android_ShareCircle " + Path.Combine(play.SaveFolder, "ScreenShot.png"), sdk.Split('\n')); // the capture written first
         Assert.True(File.Exists(Path.Combine(play.SaveFolder, "ScreenShot.png")));
         Assert.Empty(play.Game.Errors);
     }

@@ -28,6 +28,9 @@ public class LaunchTest
         Assert.Equal(100, second.Game.Scene.gc.Coin);
         Assert.False(second.Game.Scene.gc.Sound);
         Assert.Contains("UI/coinUI/currentCoinText: 100", again);
+        // back after 5 hours away: the time since the last play is kept
+        second.Run("focus off\nclock 5\nfocus on");
+        Assert.InRange(second.Game.Scene.gc.ElapsedTimeSinceLastPlay, 4.9f, 5.1f);
         Assert.Empty(play.Game.Errors);
         Assert.Empty(second.Game.Errors);
     }

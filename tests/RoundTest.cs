@@ -5,11 +5,11 @@ using Xunit;
 
 public class RoundTest
 {
-    // Home screen (first launch: the day-1 reward and the gift bag closed), then the play button.
+    // Home screen (first launch: the day-1 reward closed), then the play button.
     static Play Start(string then = "wait 4")
     {
         var play = new Play();
-        play.Run("wait 2\nclick dailyRewardUI/closeButton\nwait 1\nclick newGiftBagUI/closeBtn\nwait 1\nclick homeUI/playButton\n" + then);
+        play.Run("wait 2\nclick dailyRewardUI/closeButton\nwait 2\nclick homeUI/playButton\n" + then);
         return play;
     }
 
@@ -58,6 +58,7 @@ public class RoundTest
         play.Run($"press playUI/touchListener 540 900\nmove {540 + Px(0.5f)} 900\nrelease");
         for (int i = 0; i < 300 && snake.Velocity.y < 0; i++) play.Run("wait 0.02");
         Assert.True(snake.Velocity.x < -0.2f);
+        Assert.Equal(5000, snake.Positions.Count); // the trail its body follows keeps its length
 
         // a long drag stops at the field's side
         play.Run("press playUI/touchListener 540 900\nmove 1600 900\nrelease");
@@ -175,6 +176,14 @@ public class RoundTest
         Assert.Equal(0, block.Life);
         Assert.Equal(1, gc.Score);
         Assert.True(gc.PrimarySnake.Velocity.y > 0);
+
+        // a stone block takes as many hits, frames of 0.1 s (a slow device) too
+        var stone = UnityEngine.Object.Instantiate(gc.blockHolder.stoneBlockPrefab).GetComponent<StoneBlock>();
+        stone.transform.position = new Vector3(0, 20, 0); // out of the snake's way
+        gc.timeScale = 5;
+        play.Run("wait 0.02");
+        Messenger.Broadcast("OnStoneBlockHitBySnake", stone, gc.PrimarySnake, Vector2.zero, Vector2.up); // the first hit, at once
+        Assert.Equal(2, play.Run("wait 0.4").Split('\n').Count(l => l == "Sound: HitStone"));
         Assert.Empty(play.Game.Errors);
     }
 

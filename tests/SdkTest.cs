@@ -21,10 +21,12 @@ public class SdkTest
     public void UnpaidPurchasesGrantNothing()
     {
         var play = new Play();
+        play.Run(Home + "quit");
+        play = play.Relaunch(); // the same day, no reward: the gift bag is offered
         var log = Log();
         var gc = play.Game.Scene.gc;
-        var seen = play.Run(Home + "click noadsButton\nwait 1\n" + Special + "click snakePackButton0\nwait 1.5\nclick coinButton0\nwait 1.5\n"
-            + "click shopUI/backButton\nwait 1\nclick buyGiftBtn\nwait 1.5\nshow");
+        var seen = play.Run("wait 2\nclick buyGiftBtn\nwait 1.5\nclick newGiftBagUI/closeBtn\nwait 1\nclick noadsButton\nwait 1\n"
+            + Special + "click snakePackButton0\nwait 1.5\nclick coinButton0\nwait 1.5\nshow");
         gc.purchaseManager.RestorePurchases();
         play.Run("wait 1");
         foreach (var id in new[] { "snakebs_noads", "snakebs_pack_1", "snakebs_coin_1", "snakebs_pack_4" })
@@ -87,7 +89,9 @@ public class SdkTest
     {
         var play = new Play();
         SDK.BillingPaid = true;
-        Assert.Contains("currentCoinText: 600", play.Run(Home + "click buyGiftBtn\nwait 4\nshow\nquit"));
+        play.Run(Home + "quit");
+        play = play.Relaunch();
+        Assert.Contains("currentCoinText: 600", play.Run("wait 2\nclick buyGiftBtn\nwait 4\nshow\nquit"));
         var gc = play.Game.Scene.gc;
         Assert.False(gc.Data.haveGiftBtn);
         Assert.Single(gc.Data.unlockedSkins[(int)SkinTier.Tier3].ids);
@@ -161,7 +165,7 @@ public class SdkTest
     {
         var play = new Play();
         var ui = play.Game.Scene.ui;
-        play.Run(Home + "click newGiftBagUI/closeBtn\nwait 1\nkey Escape\nwait 0.5");
+        play.Run(Home + "key Escape\nwait 0.5");
         Assert.Equal(1f, ui.exitUI.Alpha);
         play.Run("click exitUI/closeBtn\nwait 0.5");
         Assert.Equal(0f, ui.exitUI.Alpha);

@@ -4,8 +4,8 @@ using Xunit;
 // Issue 7: the shop (skins) and the lab (bars, upgrades), through the scene host/ builds.
 public class ShopLabTest
 {
-    // a first launch: the day-1 reward and the gift bag closed, the home screen left
-    const string Home = "wait 2\nclick dailyRewardUI/closeButton\nwait 1\nclick newGiftBagUI/closeBtn\nwait 1\n";
+    // a first launch: the day-1 reward closed, the home screen left
+    const string Home = "wait 2\nclick dailyRewardUI/closeButton\nwait 2\n";
 
     static bool ShopNotice(GameController gc) => gc.ui.homeUI.buttonHolder.shopButton.GetComponent<ShopButton>().noticeIcon.gameObject.activeSelf;
 
@@ -103,7 +103,10 @@ public class ShopLabTest
         Assert.Equal(15, gc.Data.unlockedSkins[0].Count);
         Assert.Equal(100, gc.Coin);
         Assert.True(gc.ui.VideoRewardUI.Visible);
-        play.Run("click VideoRewardUI/adsButton\nwait 3");
+        // closed, it lets the game pause again when the app loses focus; offered again on the next try
+        play.Run("click VideoRewardUI/closeButton\nwait 0.5\nfocus off");
+        Assert.Equal(0f, UnityEngine.Time.timeScale);
+        play.Run("focus on\nclick buyButton\nwait 1\nclick VideoRewardUI/adsButton\nwait 3");
         Assert.Equal(100 + gc.balanceData.adRewardCoin, gc.Coin);
 
         // the only locked skin is the one rolled; then the page is full and the buy button is off

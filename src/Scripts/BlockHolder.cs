@@ -71,7 +71,7 @@ public class BlockHolder : UnityEngine.MonoBehaviour
         bool upgraded = false;
         bool coined = false;
 
-        for (int i=0; i < Random.Range(2, 7); i++)
+        for (int i=0, count = Random.Range(2, 7); i < count; i++)
         {
             while (true)
             {

@@ -77,7 +77,7 @@ public class Snake : global::SnakePart
         Positions.Insert(0, UnityEngine.Vector3.Lerp(transform.position, Positions[1], 0.33f));
         Positions.Insert(0, transform.position);
 
-        if (Positions.Count > 5000)
+        while (Positions.Count > 5000)
         {
             Positions.RemoveAt(Positions.Count - 1);
         }

@@ -22,7 +22,7 @@ public class RedeemCodeUI : UIComponent
         {
             DelayedCaller.DelayedCall(0.03f, () =>
             {
-                closeBtn.OnButtonClicked = Hide;
+                Hide();
             });
         };
     }

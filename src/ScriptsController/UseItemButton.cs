@@ -39,7 +39,7 @@ public class UseItemButton : MonoBehaviour {
         {
             GameController.Instance.ui.quickItemUI.Show();
         }
-        else
+        else if (GameController.Instance.currentState == GameState.Playing)
         {
             ProcessItem(itemType);
             GameController.Instance.Data.quickItemNums[(int)itemType]--;

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public delegate void AndroidJavaRunnable();
 
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         static readonly Dictionary<string, Type> classes = new Dictionary<string, Type>
         {
@@ -31,6 +31,9 @@ namespace UnityEngine
             args = Unwrap(args);
             instance = type == typeof(string) ? (string)args[0] : Activator.CreateInstance(type, args);
         }
+
+        // the Java object is let go: calls on its instance fail from then on
+        public void Dispose() => instance = null;
 
         public void Call(string methodName, params object[] args) => Invoke(false, methodName, args);
         public T Call<T>(string methodName, params object[] args) => As<T>(Invoke(false, methodName, args));

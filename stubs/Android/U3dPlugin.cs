@@ -36,7 +36,7 @@ namespace Stubs.Android
         public static void Android_Login() => Answer("Unity_LoginCallBack", "2|Player");
         public static void Android_Login(string param) => Answer("Unity_LoginCallBack", "2|Player");
         public static void Android_LoginOut() => Answer("Unity_LoginOutCallBack", "1");
-        public static void Android_ShareCircle(string path) => Print(nameof(Android_ShareCircle), path);
+        public static void Android_ShareCircle(string path) => Print(nameof(Android_ShareCircle), path + (System.IO.File.Exists(path) ? "" : " (no such file)"));
         public static void Android_ShareCircleVideo(string path) => Print(nameof(Android_ShareCircleVideo), path);
         public static void Android_ShowAchievement() => Print(nameof(Android_ShowAchievement));
         public static void Android_IncrementAchievement(string info) => Print(nameof(Android_IncrementAchievement), info);

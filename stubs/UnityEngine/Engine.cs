@@ -23,7 +23,7 @@ namespace UnityEngine
         internal static List<Coroutine> coroutines = new List<Coroutine>();
         internal static List<Invoked> invokes = new List<Invoked>();
         internal static List<(Object obj, float at)> destroyQueue = new List<(Object, float)>();
-        static List<Action> later = new List<Action>();
+        static List<Action> later = new List<Action>(), endOfFrame = new List<Action>();
         static float fixedAccum;
         static GameObject pressed;
 
@@ -33,7 +33,7 @@ namespace UnityEngine
         {
             foreach (var g in objects.ToArray()) g.destroyed = true;
             foreach (var o in byId.Values) o.destroyed = true;
-            objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); later.Clear(); byId.Clear();
+            objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); later.Clear(); endOfFrame.Clear(); byId.Clear();
             Physics2D.touching.Clear();
             Object.nextId = 0;
             Time.Reset();
@@ -49,6 +49,7 @@ namespace UnityEngine
         }
 
         public static void Later(Action a) => later.Add(a);
+        internal static void AtEndOfFrame(Action a) => endOfFrame.Add(a);
 
         public static void Run(float seconds)
         {
@@ -82,6 +83,8 @@ namespace UnityEngine
             GUILayout.drawing = new List<string>();
             Each("OnGUI");
             GUILayout.drawn = GUILayout.drawing;
+            acts = endOfFrame.ToArray(); endOfFrame.Clear();
+            foreach (var a in acts) Guard(a);
             RunCoroutines(c => c.wait is WaitForEndOfFrame);
             foreach (var d in destroyQueue.ToArray())
                 if (d.at <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.obj); }

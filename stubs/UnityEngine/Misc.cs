@@ -92,8 +92,9 @@ namespace UnityEngine
     // No renderer: a capture is a blank 1x1 PNG, written (as on Android) under persistentDataPath.
     public static class ScreenCapture
     {
-        public static void CaptureScreenshot(string filename) => System.IO.File.WriteAllBytes(System.IO.Path.Combine(Application.persistentDataPath, filename),
-            Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4//8/AAX+Av4N70a4AAAAAElFTkSuQmCC"));
+        // written at the end of the frame, as Unity does
+        public static void CaptureScreenshot(string filename) => Engine.AtEndOfFrame(() => System.IO.File.WriteAllBytes(System.IO.Path.Combine(Application.persistentDataPath, filename),
+            Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4//8/AAX+Av4N70a4AAAAAElFTkSuQmCC")));
     }
 
     public static class Debug
@@ -196,6 +197,7 @@ namespace UnityEngine
     // No audio output: a sound that would be heard is printed.
     public class AudioSource : Behaviour
     {
+        public float pitch { get; set; } = 1f;
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
             if (!AudioListener.pause) Engine.Out.WriteLine("Sound: " + clip.name);

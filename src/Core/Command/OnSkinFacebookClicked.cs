@@ -21,8 +21,8 @@ public class OnSkinFacebookClicked : MonoBehaviour
 			GameController.Instance.ui.skinPopupUI.OnRollFinished = (SkinData skinData) => {
 				GameController.Instance.ui.shopUI.UnlockFacebook (skinData);
 				GameController.Instance.Data.unlockedSkins [0].Add (skinData.id);
-				GameController.Instance.dataManager.SavePlayerData ();
 				GameController.Instance.Data.facebookRewarded = true;
+				GameController.Instance.dataManager.SavePlayerData ();
 			};
 			DelayedCaller.DelayedCall (2f, GameController.Instance.ui.DisBlock, false);
 		}, false);

@@ -21,8 +21,8 @@ public class OnSkinInstagramClicked : MonoBehaviour
 			GameController.Instance.ui.skinPopupUI.OnRollFinished = (SkinData skinData) => {
 				GameController.Instance.ui.shopUI.UnlockInstagram (skinData);
 				GameController.Instance.Data.unlockedSkins [0].Add (skinData.id);
-				GameController.Instance.dataManager.SavePlayerData ();
 				GameController.Instance.Data.instaRewarded = true;
+				GameController.Instance.dataManager.SavePlayerData ();
 			};
 			DelayedCaller.DelayedCall (2f, GameController.Instance.ui.DisBlock, false);
 		}, false);

@@ -27,7 +27,7 @@ public class OnStoneBlockHitBySnake : MonoBehaviour
 		float durationPerHit = duration / (snake.Level - 1);
 		int damage = snake.Level - 1;
 		while (damage > 0) {
-			while (elapsedTime > durationPerHit) {
+			while (elapsedTime > durationPerHit && damage > 0) {
 				elapsedTime -= durationPerHit;
 				damage--;
 				stoneBlock.Hit (contact, lastVelocity);

@@ -80,7 +80,7 @@ public class AdsManager : MonoBehaviour
     {
         Debug.Log("[ADSManager] Hide banner.");
         adsMediator.HideBanner();
-        UnityHelper.Unity_BannerAD();
+        UnityHelper.Unity_CloseBannerAD();
     }
     /// <summary>
     /// 배너 광파 종료시 호출

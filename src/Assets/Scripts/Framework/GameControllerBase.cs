@@ -85,6 +85,7 @@ public class GameControllerBase : MonoBehaviour
         if (FindObjectsOfType<GameControllerBase>().Length > 1)
         {
             Destroy(gameObject);
+            return;
         }
         else
         {
@@ -326,6 +327,11 @@ public class GameControllerBase : MonoBehaviour
         }
     }
 
+    private void OnDestroy()
+    {
+        Application.logMessageReceived -= HandleLog;
+    }
+
     private void OnApplicationQuit()
     {
         dataManager.Data.lastPlayedDate = UnbiasedTime.Instance.Now().ToString();
@@ -334,6 +340,7 @@ public class GameControllerBase : MonoBehaviour
 
     private void OnApplicationPause(bool pause)
     {
+        if (!pause) return;
         dataManager.Data.lastPlayedDate = UnbiasedTime.Instance.Now().ToString();
         dataManager.SavePlayerData();
     }

@@ -15,7 +15,7 @@ public class VideoRewardUI : UIComponent
         closeButton.onClick.AddListener(() =>
         {
             DelayedCaller.DelayedCall(this, 0.03f, () => {
-                Alpha = 0;
+                Hide();
             }, false, true, true);
         });
     }

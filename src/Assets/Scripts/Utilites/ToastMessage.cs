@@ -17,10 +17,10 @@ public class ToastMessage
 
         toastString = message;
 
-        currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(showToastUiThread));
+        currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(() => showToastUiThread(message)));
     }
 
-    private static void showToastUiThread()
+    private static void showToastUiThread(string toastString)
     {
         AndroidJavaClass toastClass = new AndroidJavaClass("android.widget.Toast");
         AndroidJavaObject javaString = new AndroidJavaObject("java.lang.String", toastString);

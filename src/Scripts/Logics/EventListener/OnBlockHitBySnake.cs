@@ -47,7 +47,7 @@ public class OnBlockHitBySnake : MonoBehaviour {
             float durationPerHit = duration / (snake.Level - 1);
             int damage = snake.Level - 1;
             while (damage > 0) {
-                while (elapsedTime > durationPerHit) {
+                while (elapsedTime > durationPerHit && damage > 0) {
                     elapsedTime -= durationPerHit;
                     --damage;
                     block.Hit(contact, lastVelocity, 1);

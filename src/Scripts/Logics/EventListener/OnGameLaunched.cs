@@ -70,6 +70,7 @@ public class OnGameLaunched : MonoBehaviour {
         GameController.Instance.ui.Block();
 
         GameController.Instance.ui.dailyRewardUI.Active = num;
+        GameController.Instance.ui.dailyRewardUI.gameObject.SetActive(true);
         DelayedCaller.DelayedCall(0.5f, delegate() {
             GameController.Instance.soundManager.PlaySound("Unlock");
             GameController.Instance.ui.dailyRewardUI.Show();
@@ -81,8 +82,10 @@ public class OnGameLaunched : MonoBehaviour {
             DelayedCaller.DelayedCall(1.0f, delegate () {
                 GameController.Instance.ui.skinPopupUI.Show();
                 GameController.Instance.ui.skinPopupUI.OnRollFinished = skinData => {
-                if (GameController.Instance.ui.shopUI.AllUnlocked)
+                if (GameController.Instance.ui.shopUI.AllUnlocked) {
+                        GameController.Instance.ui.DisBlock();
                         return;
+                }
 
                     int tierIndex = 0;
                     if (GameController.Instance.ui.shopUI.shopCategoryHolder.GetShopCategory(0).AllUnlocked)

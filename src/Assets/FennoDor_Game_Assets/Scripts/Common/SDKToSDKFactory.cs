@@ -184,7 +184,7 @@ public class SDKFactory
 	        {
 	        try
 	        {			
-	      AndroidJavaClass jc2 = new AndroidJavaClass("com.alvara.helper.U3dPlugin");
+	      using AndroidJavaClass jc2 = new AndroidJavaClass("com.alvara.helper.U3dPlugin");
 				
 		        if (jc2 != null)
 		        {
@@ -201,8 +201,8 @@ public class SDKFactory
 
             try
             {
-                AndroidJavaClass jcc = new AndroidJavaClass("com.alvara.helper.U3dPlugin");
-                AndroidJavaObject jo = jcc.GetStatic<AndroidJavaObject>("currentActivity");
+                using AndroidJavaClass jcc = new AndroidJavaClass("com.alvara.helper.U3dPlugin");
+                using AndroidJavaObject jo = jcc.GetStatic<AndroidJavaObject>("currentActivity");
                 jo.Call(funcName, obj);
             }
             catch (Exception ex)

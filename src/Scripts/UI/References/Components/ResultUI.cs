@@ -52,6 +52,7 @@ public class ResultUI : UIComponent
             };
             GameController.Instance.adsManager.OnAdsFailed = () =>
             {
+                adsButton.Enabled = true;
                 GameController.Instance.ui.DisBlock();
             };
             DelayedCaller.DelayedCall(0.1f, () =>
