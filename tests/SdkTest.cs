@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using SDK = Stubs.Android.U3dPlugin;
 
-// Issue 8: purchases, ads, sign-in, redeem code, exit, through the SDK stand-in.
+// Purchases, ads, sign-in, redeem code, exit, through the SDK stand-in.
 public class SdkTest
 {
     const string Home = "wait 2\nclick dailyRewardUI/closeButton\nwait 3\n";

@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-// Issue 7: the shop (skins) and the lab (bars, upgrades), through the scene host/ builds.
+// The shop (skins) and the lab (bars, upgrades), through the scene host/ builds.
 public class ShopLabTest
 {
     // a first launch: the day-1 reward closed, the home screen left
