@@ -8,7 +8,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         [NonSerialized] internal List<Component> components = new List<Component>();
-        [NonSerialized] internal bool activeSelf0 = true;
+        [NonSerialized] internal bool activeSelfFlag = true;
         [NonSerialized] internal bool building;
         [NonSerialized] Transform tr;
         public string tag { get; set; } = "Untagged";
@@ -29,14 +29,14 @@ namespace UnityEngine
         }
 
         public Transform transform => tr;
-        public bool activeSelf => activeSelf0;
-        public bool activeInHierarchy => activeSelf0 && (tr.parentT == null || tr.parentT.go.activeInHierarchy);
+        public bool activeSelf => activeSelfFlag;
+        public bool activeInHierarchy => activeSelfFlag && (tr.parentT == null || tr.parentT.go.activeInHierarchy);
         public bool CompareTag(string t) => tag == t;
 
         public void SetActive(bool value)
         {
-            if (activeSelf0 == value) return;
-            activeSelf0 = value;
+            if (activeSelfFlag == value) return;
+            activeSelfFlag = value;
             if (!building) Engine.RefreshTree(this);
         }
 

@@ -46,7 +46,7 @@ namespace UnityEngine
 
         static GameObject CopyTree(GameObject src, Dictionary<Object, Object> map)
         {
-            var go = new GameObject(src.name, true) { activeSelf0 = src.activeSelf0, tag = src.tag, layer = src.layer };
+            var go = new GameObject(src.name, true) { activeSelfFlag = src.activeSelfFlag, tag = src.tag, layer = src.layer };
             map[src] = go;
             foreach (var c in src.components)
             {

@@ -9,18 +9,18 @@ namespace UnityEngine
     {
         // value text prefixed by its kind, "s:" (strings are all the game keeps)
         static Dictionary<string, string> values = new Dictionary<string, string>();
-        static string File => Application.persistentDataPath == null ? null : Path.Combine(Application.persistentDataPath, "playerprefs.json");
+        static string FilePath => Application.persistentDataPath == null ? null : Path.Combine(Application.persistentDataPath, "playerprefs.json");
 
         internal static void Load()
         {
-            values = File != null && System.IO.File.Exists(File)
-                ? JsonSerializer.Deserialize<Dictionary<string, string>>(System.IO.File.ReadAllText(File))
+            values = FilePath != null && System.IO.File.Exists(FilePath)
+                ? JsonSerializer.Deserialize<Dictionary<string, string>>(System.IO.File.ReadAllText(FilePath))
                 : new Dictionary<string, string>();
         }
 
         public static void Save()
         {
-            if (File != null) System.IO.File.WriteAllText(File, JsonSerializer.Serialize(values));
+            if (FilePath != null) System.IO.File.WriteAllText(FilePath, JsonSerializer.Serialize(values));
         }
 
         static string Get(string key, string kind) => values.TryGetValue(key, out var v) && v.StartsWith(kind) ? v.Substring(2) : null;
