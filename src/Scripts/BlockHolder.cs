@@ -25,10 +25,10 @@ public class BlockHolder : UnityEngine.MonoBehaviour
 
     public void Reset(int level)
     {
-        var rubbles = UnityEngine.Object.FindObjectsOfType<global::Block>();
-        foreach (var rubble in rubbles)
+        var existingBlocks = UnityEngine.Object.FindObjectsOfType<global::Block>();
+        foreach (var block in existingBlocks)
         {
-            UnityEngine.Object.Destroy(rubble.gameObject);
+            UnityEngine.Object.Destroy(block.gameObject);
         }
 
         var stoneBlocks = UnityEngine.Object.FindObjectsOfType<global::StoneBlock>();

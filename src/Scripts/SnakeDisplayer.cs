@@ -21,7 +21,7 @@ public class SnakeDisplayer : UnityEngine.MonoBehaviour
 			level = 65;
 		}
 
-		var width = -(level - 1) * 60 / 2;
+		var x = -(level - 1) * 60 / 2;
 		for (int i=0; i < level; i++)
 		{
 			var obj = new UnityEngine.GameObject();
@@ -36,12 +36,12 @@ public class SnakeDisplayer : UnityEngine.MonoBehaviour
 				image.sprite = skinData.GetBodySpriteByIndex(i);
 			}
 			rect.SetParent(snakeHolder, false);
-			rect.SetLocalX(width);
+			rect.SetLocalX(x);
 
 			rect.DORotate(new UnityEngine.Vector3(0, 0, 90), 0);
 			rect.SetSiblingIndex(0);
 
-			width += 60;
+			x += 60;
 		}
 
 		var scale = 400f / (30 * level);

@@ -106,9 +106,9 @@ public class UseItemButton : MonoBehaviour {
         }
     }
 
-    public void CheckItemNum(bool ishave)
+    public void CheckItemNum(bool hasItems)
     {
-        if (ishave)
+        if (hasItems)
         {
             openQuick.gameObject.SetActive(false);
             itemNumText.gameObject.SetActive(true);

@@ -48,7 +48,7 @@ public class Bar : MonoBehaviour
 		X = 0f;
 		counter = 0;
 		elapsedTime = 0f;
-		Size = (float)GameController.Instance.Data.barSize;
+		Size = GameController.Instance.Data.barSize;
 		guide.SetActive (false);
 	}
 
@@ -56,7 +56,7 @@ public class Bar : MonoBehaviour
 	{
 		DOTween.Kill (spriteRenderer);
 		DelayedCaller.KillOf (this);
-		Size = (float)GameController.Instance.Data.barSize;
+		Size = GameController.Instance.Data.barSize;
 		ShootMode = false;
 	}
 
@@ -89,7 +89,7 @@ public class Bar : MonoBehaviour
 		//Missile Fire
 		if (GameController.Instance.currentState == GameState.Playing) {
 			elapsedTime += Time.deltaTime;
-			if (elapsedTime > 60f / (int)GameController.Instance.Data.missilePerMinute && (int)GameController.Instance.Data.missilePerMinute > 0) {
+			if (elapsedTime > 60f / GameController.Instance.Data.missilePerMinute && GameController.Instance.Data.missilePerMinute > 0) {
 				elapsedTime = 0f;
 				GameObject missile = GameObject.Instantiate<GameObject> (GameController.Instance.missilePrefab);
 				missile.transform.position = transform.position + new Vector3 (0f, 1f, 0f);

@@ -23,12 +23,12 @@ public class OnRubbleCollected : MonoBehaviour
 		DelayedCaller.KillOf (bar);
 		DelayedCaller.KillOf (this);
 
-		if ((float)GameController.Instance.snakePartPro.snakePartProcess.fillAmount < 1f) {
+		if (GameController.Instance.snakePartPro.snakePartProcess.fillAmount < 1f) {
 			GameController.Instance.snakePartPro.snakePartProcess.fillAmount += 0.05f; //Fillamount
 			GameController.Instance.snakePartPro.Process += 5; //%
 		}
 
-		if ((float)GameController.Instance.snakePartPro.snakePartProcess.fillAmount >= 1f) {
+		if (GameController.Instance.snakePartPro.snakePartProcess.fillAmount >= 1f) {
 			GameController.Instance.snakePartPro.Process = 0;
 			GameController.Instance.snakePartPro.snakePartProcess.fillAmount = 0;
 			DelayedCaller.DelayedCall(0.05f,

@@ -42,7 +42,7 @@ public class ChallengeUI : UIComponent
         holder.DOAnchorPosX(0, 0.5f).SetEase(Ease.OutBack);
         Fade(1f, 0.2f, 0);
         stageText.text = GameController.Instance.Data.challengeCleared+"/"+GameController.Instance.challengeData.items.Length;
-        snakeDisplayer.Setup(GameController.Instance.challengeData.items[(int)GameController.Instance.Data.challengeCleared].startLevel, GameController.Instance.CurrentSkinData);
+        snakeDisplayer.Setup(GameController.Instance.challengeData.items[GameController.Instance.Data.challengeCleared].startLevel, GameController.Instance.CurrentSkinData);
     }
 
     public override void Hide()

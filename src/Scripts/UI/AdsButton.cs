@@ -12,7 +12,7 @@ public class AdsButton : MonoBehaviour
     public Image icon;
     public Image coin;
     public Button button;
-    private bool en = true;
+    private bool isEnabled = true;
 
 
     private void Awake()
@@ -57,11 +57,11 @@ public class AdsButton : MonoBehaviour
                 text.color = "#4d5a6d".ToColor();
                 background.color = "#39475c".ToColor();
             }
-            en = value;
+            isEnabled = value;
         }
         get
         {
-            return en;
+            return isEnabled;
         }
     }
 }

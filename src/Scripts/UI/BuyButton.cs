@@ -12,7 +12,7 @@ public class BuyButton : MonoBehaviour
     public Image icon;
     public Image coin;
     public Button button;
-    private bool en = true;
+    private bool isEnabled = true;
 
 
     private void Awake()
@@ -56,11 +56,11 @@ public class BuyButton : MonoBehaviour
                 text.color = "#868687".ToColor();
                 background.color = "#515253".ToColor();
             }
-            en = value;
+            isEnabled = value;
         }
         get
         {
-            return en;
+            return isEnabled;
         }
     }
 }

@@ -11,7 +11,7 @@ public class RandomButton : MonoBehaviour
     public Image background;
     public Image icon;
     public Button button;
-    private bool en = true;
+    private bool isEnabled = true;
     private void Awake()
     {
         button.onClick.AddListener(() =>
@@ -55,11 +55,11 @@ public class RandomButton : MonoBehaviour
                 text.color = "#868687".ToColor();
                 background.color = "#238473".ToColor();
             }
-            en = value;
+            isEnabled = value;
         }
         get
         {
-            return en;
+            return isEnabled;
         }
     }
 }

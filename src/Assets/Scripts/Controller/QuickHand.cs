@@ -9,9 +9,9 @@ public class QuickHand : MonoBehaviour
     public Image hand;
     public TextMeshProUGUI text;
     public Button button;
-    Tweener tween1;
-    Tweener tween2;
-    Tweener tween3;
+    Tweener textTween;
+    Tweener handTween;
+    Tweener imageTween;
     private void Start()
     {
         StopAnimation();
@@ -19,28 +19,28 @@ public class QuickHand : MonoBehaviour
 
     public void StartAnimation()
     {
-        tween1 = text.DOColor(Color.white, 0.1f).SetLoops(-1, LoopType.Yoyo);
+        textTween = text.DOColor(Color.white, 0.1f).SetLoops(-1, LoopType.Yoyo);
         hand.gameObject.SetActive(true);
         hand.GetComponent<RectTransform>().DOAnchorPosX(-110, 0, false);
-        tween2 = hand.GetComponent<RectTransform>().DOAnchorPosX(-90, 0.3f, false).SetEase(Ease.Linear).SetLoops(-1, LoopType.Restart);
+        handTween = hand.GetComponent<RectTransform>().DOAnchorPosX(-90, 0.3f, false).SetEase(Ease.Linear).SetLoops(-1, LoopType.Restart);
         
         image.transform.DOScale(1.1f, 0);
-        tween3 = image.transform.DOScale(1.3f, 0.3f).SetEase(Ease.Linear).SetLoops(-1, LoopType.Restart);
+        imageTween = image.transform.DOScale(1.3f, 0.3f).SetEase(Ease.Linear).SetLoops(-1, LoopType.Restart);
     }
 
     public void StopAnimation()
     {
-        if (tween1 != null)
+        if (textTween != null)
         {
-            tween1.Kill();
+            textTween.Kill();
         }
-        if (tween2 != null)
+        if (handTween != null)
         {
-            tween2.Kill();
+            handTween.Kill();
         }
-        if (tween3 != null)
+        if (imageTween != null)
         {
-            tween3.Kill();
+            imageTween.Kill();
         }
         hand.gameObject.SetActive(false);
         text.color = Utilities.ToColor("#80B7F7FF");

@@ -24,17 +24,17 @@ public class AdsManager : MonoBehaviour
 
     void Start()
     {
-        UnityHelper.OnAdsSucceed += AdsMediator_OnAdsSucceed;
-        UnityHelper.OnAdsFailed += AdsMediator_OnAdsFailed;
+        UnityHelper.OnAdsSucceed += UnityHelper_OnAdsSucceed;
+        UnityHelper.OnAdsFailed += UnityHelper_OnAdsFailed;
     }
 
-    private void AdsMediator_OnAdsSucceed()
+    private void UnityHelper_OnAdsSucceed()
     {
         GameControllerBase.Instance.Resume();
         OnAdsSucceed?.Invoke();
     }
 
-    private void AdsMediator_OnAdsFailed()
+    private void UnityHelper_OnAdsFailed()
     {
         GameControllerBase.Instance.Resume();
         OnAdsFailed?.Invoke();
@@ -85,7 +85,7 @@ public class AdsManager : MonoBehaviour
     /// <summary>
     /// 배너 광파 종료시 호출
     /// </summary>
-    public void DestoryBanner()
+    public void DestroyBanner()
     {
         Debug.Log("[ADSManager] Hide banner.");
         UnityHelper.Unity_CloseBannerAD();

@@ -97,7 +97,7 @@ public class GameController : GameControllerBase
 
     public void HideAds()
     {
-        adsManager.DestoryBanner();
+        adsManager.DestroyBanner();
     }
 
     public PlayerData Data

@@ -22,7 +22,7 @@ public class VideoRewardUI : UIComponent
 
     private void Start()
     {
-        adsButton.OnButtonClicked = new System.Action(() =>
+        adsButton.OnButtonClicked = () =>
         {
             adsButton.enabled = false;
             TalkingDataEvent.UpLoadTDEvent("snake_videoad2", "Event");
@@ -43,7 +43,7 @@ public class VideoRewardUI : UIComponent
             {
                 GameController.Instance.adsManager.ShowRewardedVideo(AdsManager.VideoType.adsVideo);
             }, false, true, true);
-        });
+        };
     }
 
     public override void Reset()

@@ -65,18 +65,18 @@ public class OnGameLaunched : MonoBehaviour {
         ShowNewPackage();
     }
 
-    void ShowReward(int num) {
-		GameController.Instance.Data.dailyRewarded[num] = UnbiasedTime.Instance.Now().ToString();
+    void ShowReward(int day) {
+		GameController.Instance.Data.dailyRewarded[day] = UnbiasedTime.Instance.Now().ToString();
         GameController.Instance.ui.Block();
 
-        GameController.Instance.ui.dailyRewardUI.Active = num;
+        GameController.Instance.ui.dailyRewardUI.Active = day;
         GameController.Instance.ui.dailyRewardUI.gameObject.SetActive(true);
         DelayedCaller.DelayedCall(0.5f, delegate() {
             GameController.Instance.soundManager.PlaySound("Unlock");
             GameController.Instance.ui.dailyRewardUI.Show();
         });
 
-        if(num==4)
+        if(day==4)
         {
             GameController.Instance.ui.dailyRewardUI.adsButton.gameObject.SetActive(false);
             DelayedCaller.DelayedCall(1.0f, delegate () {
@@ -103,13 +103,13 @@ public class OnGameLaunched : MonoBehaviour {
         else
         {
             GameController.Instance.ui.dailyRewardUI.OnCloseClicked = delegate () {
-                GameController.Instance.Coin += GameController.Instance.balanceData.dailyRewardsCoin[num];
+                GameController.Instance.Coin += GameController.Instance.balanceData.dailyRewardsCoin[day];
                 GameController.Instance.dataManager.SavePlayerData();
                 GameController.Instance.ui.DisBlock();
             };
 
             GameController.Instance.ui.dailyRewardUI.OnAdsRewarded = delegate () {
-                GameController.Instance.Coin += GameController.Instance.balanceData.dailyRewardsCoin[num] + GameController.Instance.balanceData.dailyRewardAdCoin;
+                GameController.Instance.Coin += GameController.Instance.balanceData.dailyRewardsCoin[day] + GameController.Instance.balanceData.dailyRewardAdCoin;
                 GameController.Instance.dataManager.SavePlayerData();
                 GameController.Instance.ui.DisBlock();
             };

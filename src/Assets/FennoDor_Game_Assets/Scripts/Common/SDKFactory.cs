@@ -184,11 +184,11 @@ public class SDKFactory
 	        {
 	        try
 	        {			
-	      using AndroidJavaClass jc2 = new AndroidJavaClass("com.alvara.helper.U3dPlugin");
+	      using AndroidJavaClass jc = new AndroidJavaClass("com.alvara.helper.U3dPlugin");
 				
-		        if (jc2 != null)
+		        if (jc != null)
 		        {
-		            jc2.CallStatic(funcName, obj);
+		            jc.CallStatic(funcName, obj);
 		        }
 	        }		
 	        catch (Exception e)

@@ -23,9 +23,9 @@ public class GameFontData : ScriptableObject
     public TMP_FontAsset Russian;
     public TMP_FontAsset Arabic;
 
-    TMP_FontAsset GetFontAssetByLanguage(GameLanguage languge)
+    TMP_FontAsset GetFontAssetByLanguage(GameLanguage language)
     {
-        switch (languge)
+        switch (language)
         {
             case GameLanguage.English: return English;
             case GameLanguage.Korean: return Korean;

@@ -22,11 +22,11 @@ public class SkinPopupUI : UIComponent
 
     private void Awake()
     {
-        closeButton.OnButtonClicked = new System.Action(Hide);
-        useButton.OnButtonClicked = new System.Action(() => {
+        closeButton.OnButtonClicked = Hide;
+        useButton.OnButtonClicked = () => {
             Messenger.Broadcast (SkinItem.ON_SKIN_CHANGED, skinData);
             Hide ();
-        });
+        };
     }
 
     public override void Reset()
@@ -55,25 +55,25 @@ public class SkinPopupUI : UIComponent
                 yield return new WaitForSeconds (delay);
 
                 skinData = lockedSkins [UnityEngine.Random.Range (0, lockedSkins.Length)];
-                Sprite sprite2;
+                Sprite sprite;
                 switch (GameController.Instance.ui.shopUI.shopCategoryHolder.CurrentShopCategory.tier)
                 {
                     case SkinTier.Tier1:
-                        sprite2 = skinData.largeSprite;
+                        sprite = skinData.largeSprite;
                         break;
                     case SkinTier.Tier2:
-                        sprite2 = skinData.largeSprite3;
+                        sprite = skinData.largeSprite3;
                         break;
                     case SkinTier.Tier3:
-                        sprite2 = skinData.largeSprite5;
+                        sprite = skinData.largeSprite5;
                         break;
                     default:
-                        sprite2 = skinData.largeSprite;
+                        sprite = skinData.largeSprite;
                         break;
                 }
 
-                icon.sprite = sprite2;
-                icon.GetComponent<RectTransform> ().sizeDelta = new Vector2 (sprite2.rect.width, sprite2.rect.height);
+                icon.sprite = sprite;
+                icon.GetComponent<RectTransform> ().sizeDelta = new Vector2 (sprite.rect.width, sprite.rect.height);
 
                 delay *= 1.1f;
 

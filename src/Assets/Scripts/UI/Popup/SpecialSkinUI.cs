@@ -24,11 +24,11 @@ public class SpecialSkinUI : UIComponent
 
     private void Awake()
     {
-        closeButton.OnButtonClicked = new System.Action(Hide);
-        makeSureBtn.OnButtonClicked = new System.Action(() => {
+        closeButton.OnButtonClicked = Hide;
+        makeSureBtn.OnButtonClicked = () => {
             BuySkinItem();
             Hide();
-        });
+        };
     }
 
     public override void Reset()
@@ -96,7 +96,7 @@ public class SpecialSkinUI : UIComponent
         holder.transform.DOLocalMoveY(100, 0.5f).SetEase(Ease.OutBack);
     }
 
-    public void GetSkinData(SkinData skinData)
+    public void SetSkinData(SkinData skinData)
     {
         this.skinData = skinData;
         Sprite sprite = skinData.largeSprite;

@@ -21,41 +21,41 @@ public class ShopUI : UIComponent
 
     private void Start()
     {
-        backButton.OnButtonClicked = new System.Action(() => {
+        backButton.OnButtonClicked = () => {
             GameController.Instance.ui.Block();
             Hide();
             DelayedCaller.DelayedCall(0.4f, () => {
                 GameController.Instance.ui.DisBlock();
             });
-        });
-        buyButton.OnButtonClicked = new System.Action(() => {
+        };
+        buyButton.OnButtonClicked = () => {
             Messenger.Broadcast(ON_SHOP_BUY_CLICKED);
             TalkingDataEvent.UpLoadTDEvent("lottery" + shopCategoryHolder.CurrentShopCategory.tier, "Event");
-        });
-        randomButton.OnRandomClicked = new System.Action(() => {
+        };
+        randomButton.OnRandomClicked = () => {
             GameController.Instance.isRandom = false;
             GameController.Instance.ui.shopUI.GetCurrentSkinItem().Selected = false;
             GameController.Instance.CurrentSkinData = GameController.Instance.Data.SpecialSkinItemList[Random.Range(0, GameController.Instance.Data.SpecialSkinItemList.Count)];
-        });
-        adsButton.OnButtonClicked = new System.Action(() => {
+        };
+        adsButton.OnButtonClicked = () => {
             adsButton.Enabled = false;
             UnityHelper.AdVdioSwitch = false;
             Messenger.Broadcast(ON_SHOP_ADS_CLICKED);
-        });
+        };
         DelayedCaller.DelayedCall(3f, () => {
             if (Visible == false) {
                 return;
             }
             adsButton.Enabled = GameController.Instance.adsManager.GetRewardedVideoAvailable();
         }, true, true);
-        shopCategoryHolder.OnChanged = new System.Action(() => {
+        shopCategoryHolder.OnChanged = () => {
             GameController.Instance.soundManager.PlaySound("Swipe", 1, 1, false);
             Setup();
-        });
-        specialButton.OnButtonClicked = new System.Action(() => {
+        };
+        specialButton.OnButtonClicked = () => {
             TalkingDataEvent.UpLoadTDEvent("SPECIAL", "Event");
             shopCategoryHolder.swipeController.MoveToPage(3);
-        });
+        };
     }
     public void UnlockFacebook(SkinData skinData)
     {

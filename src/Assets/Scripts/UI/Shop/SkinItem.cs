@@ -40,7 +40,7 @@ public class SkinItem : UIButton
     private void specialLockClick()
     {
         GameController.Instance.ui.specialSkinUI.Show();
-        GameController.Instance.ui.specialSkinUI.GetSkinData(skinData);
+        GameController.Instance.ui.specialSkinUI.SetSkinData(skinData);
     }
 
     public void Unlock(SkinData skinData, SkinTier tier)

@@ -14,7 +14,7 @@ public class SnakePackButton : UIButton
 
     private void Start()
     {
-        OnButtonClicked = new System.Action(() =>
+        OnButtonClicked = () =>
         {
             TalkingDataEvent.UpLoadTDEvent(productData.ProductID);
             Debug.Log(productData.ProductID);
@@ -27,7 +27,7 @@ public class SnakePackButton : UIButton
             {
                 GameController.Instance.ui.DisBlock();
             });
-        });
+        };
     }
 
     private void OnDisable()

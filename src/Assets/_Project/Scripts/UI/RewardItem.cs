@@ -52,8 +52,8 @@ public class RewardItem : MonoBehaviour
         {
             return;
         }
-        TimeSpan a = dateTime.AddDays(1) - UnbiasedTime.Instance.Now();
-        timeText.text = string.Format("{0:00}:{1:00}", a.Hours, a.Minutes);
+        TimeSpan remaining = dateTime.AddDays(1) - UnbiasedTime.Instance.Now();
+        timeText.text = string.Format("{0:00}:{1:00}", remaining.Hours, remaining.Minutes);
     }
 
     public bool Active{

@@ -15,10 +15,10 @@ public class BlockColorData : ScriptableObject
             colorTable = new List<Color> ();
             for (int i = 1; i < colorSet.Length; i++)
             {
-                int num = colorSet[i].level - colorSet[i - 1].level;
-                for (int j = 0; j < num; j++)
+                int steps = colorSet[i].level - colorSet[i - 1].level;
+                for (int j = 0; j < steps; j++)
                 {
-                    colorTable.Add (Color.Lerp (colorSet[i - 1].color, colorSet[i].color, (float) j / (float) num));
+                    colorTable.Add (Color.Lerp (colorSet[i - 1].color, colorSet[i].color, (float) j / steps));
                 }
             }
         }
