@@ -44,7 +44,7 @@ public class OnPurchaseSucceed : MonoBehaviour {
             GameController.Instance.ui.skinPopupUI.Show();
             GameController.Instance.ui.skinPopupUI.OnRollFinished = skinData => {
                 int tierIndex = (int)SkinTier.Tier3;
-                GameController.Instance.ui.shopUI.shopCategoryHolder.GetShopCategory(2).UnlockSkin(skinData);
+                GameController.Instance.ui.shopUI.shopCategoryHolder.GetShopCategory(tierIndex).UnlockSkin(skinData);
                 GameController.Instance.ui.shopUI.Setup();
                 GameController.Instance.Data.unlockedSkins[tierIndex].Add(skinData.id);
                 GameController.Instance.Data.unlockedSkin++;
